@@ -1,0 +1,98 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PhotoPanelScript : MonoBehaviour {
+
+	private BaseItem itemsToUnlock = null;
+
+	public GameObject selectionLock;
+	public Texture2D[] gamesInGridIcons;
+
+	private bool isLocked = false;
+	private int lockIndex = 0;
+	public GameObject buttons,logos;
+	// Use this for initialization
+
+	void Start () {
+		Singleton<SoundManager>.Instance.PlayFramSound ();
+		selectionLock.SetActive (false);
+        AdvertisementManager.Instance.HideBannerAd();
+        AdvertisementManager.Instance.ShowAd(eAdsLoop.GAMEOVER);
+	}
+
+    public void UpdateUIChanges()
+    {
+        var count = 0;
+        // lockIndex counts keys in dictionary enumeration order, so gamesInGridIcons must list
+        // icons in that same order. Only the first locked game is taken.
+        foreach (string key in Singleton<GameManager>.Instance.gamesDictionary.Keys)
+        {
+            if (Singleton<GameManager>.Instance.gamesDictionary[key].isLocked)
+            {
+                selectionLock.SetActive(true);
+                itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary[key];
+                lockIndex = count;
+                isLocked = true;
+                break;
+            }
+            count++;
+        }
+        selectionLock.SetActive(false);
+    }
+
+	public void HomeButtonClick(){
+		Singleton<SoundManager>.Instance.StopInGameLoop ();
+		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		GameNavigationController.Instance.PopMenuToState (GameNavigationController.GameState.MainMenu);
+	}
+
+    public void SharingButtonClick()
+    {
+       
+        Singleton<SoundManager>.Instance.PlayButtonClickSound();
+        Singleton<NativeShareTest>.Instance.OnShare();
+
+        buttons.SetActive(false);
+        logos.SetActive(true);
+
+        // Invoke finds the method by its name string, so renaming OnButtonEnable breaks this
+        // silently. Buttons stay hidden and logos shown for 0.7 s.
+        Invoke("OnButtonEnable", 0.7f);
+    }
+
+    private void OnButtonEnable()
+    {
+        buttons.SetActive(true);
+        logos.SetActive(false);
+    }
+
+    public void MoreButtonClick(){
+		Singleton<SoundManager>.Instance.StopInGameLoop ();
+		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		Singleton<GameManager>.Instance.ShowMoreApps ();
+	}
+
+	public void NextToPlayAgain(){
+		// isLocked is only ever set to true, and only in UpdateUIChanges; if that never ran, this
+		// always goes to game selection.
+		if (!isLocked) {
+			Singleton<SoundManager>.Instance.StopInGameLoop ();
+			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			GameNavigationController.Instance.PopMenuToState (GameNavigationController.GameState.GameSelection);
+		} else {
+          
+            Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
+            Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+            Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+            // lockIndex must be below gamesInGridIcons.Length or this throws.
+            Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons[lockIndex];
+            GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopup);
+        }
+	}
+
+    public void OnClickFeedBack()
+    {
+        Singleton<SoundManager>.Instance.PlayButtonClickSound();
+        GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.RateUsPanel);
+    }
+}
