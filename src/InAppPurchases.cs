@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the item that a video or purchase is about to unlock, and buys "unlock everything" from
+/// the store.
+/// </summary>
+public class InAppPurchases : Singleton<InAppPurchases>
+{
+	public BaseItem itemToUnlock;								//item the next video unlocks
+	public string itemToUnlockText;								//its name, shown by the popups
+	public Texture itemToUnlockTexture;							//its picture, shown by the popups
+	public string unlockEverythingProductId = "unlock_everything";	//store product that unlocks everything
+
+	//true once everything has been bought
+	public bool EverythingUnlocked
+	{
+		get { return PlayerPrefs.GetInt ("EverythingUnlocked", 0) == 1; }
+	}
+
+	//buy everything; an unpaid purchase changes nothing
+	public void purchaseEverything ()
+	{
+		if (!BillingStore.Purchase (unlockEverythingProductId))
+			return;
+
+		GameManager.Instance.UnlockAllItems ();
+		PlayerPrefs.SetInt ("EverythingUnlocked", 1);
+		PlayerPrefs.Save ();
+		//ads off
+		AdvertisementManager.Instance.HideBannerAd ();
+
+		SoundManager.Instance.PlayIAPSucessSound ();
+		NGUITools.Broadcast ("UpdateUIChanges");
+		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.StoreCongratzPopup);
+	}
+}
