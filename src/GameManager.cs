@@ -64,8 +64,8 @@ public class GameManager : Singleton<GameManager>
 	public GameObject currentlyClickedGem;
 	public Texture2D cupcakeImage;
 
-	//the pet spa reads the character chosen on the selection screens under this name
-	public int CharacterNumber { get { return characterNumber; } }
+	//the pet the spa shows: read there, set in the scene
+	public int CharacterNumber;
 
 	private List<Dictionary<string, BaseItem>> catalogues = new List<Dictionary<string, BaseItem>> ();
 
