@@ -28,7 +28,7 @@ namespace ixbeZa
 					return (byte)0;
 				if( value > to )
 					return (byte)255;
-				return (byte)( (value - from) / (to - from) ); // normal
+				return (byte)( (value - from) * 255 / (to - from) ); // normal
 			}
 			
 			if( from <= to )
@@ -37,7 +37,7 @@ namespace ixbeZa
 				return (byte)255;
 			if( value > from )
 				return (byte)0;
-			return  (byte)( 255 - (value - to) / (from - to) ); // reverse
+			return  (byte)( 255 - (value - to) * 255 / (from - to) ); // reverse
 			
 		}
 	}
