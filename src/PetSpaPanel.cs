@@ -32,4 +32,17 @@ public class PetSpaPanel : BasePanel {
             G.SetActive(false);
         }
     }
+
+    // The sponge and the second shower send these upwards as their step ends: the named step's
+    // screen object lights up and shows, and the pet's ears and tail move.
+    public Animation catEars, catTail, dogEars, dogTail;
+    void EnableNextItemFirstScene(string item)
+    {
+        foreach (UITexture T in screenObjects)
+            if (T.name == item) { T.color = Color.white; T.gameObject.SetActive(true); }
+    }
+    void startCatEars() { catEars.Play(); }
+    void StartCatTailMovement() { catTail.Play(); }
+    void DogEarsMovement() { dogEars.Play(); }
+    void DogTailMovement() { dogTail.Play(); }
 }
