@@ -17,6 +17,9 @@ public class StorePanel : BasePanel
 	{
 		//initialize the categories list
 		categoriesList = new List<BaseItem> ();
+		//the three categories that start locked, the ones a video unlocks
+		foreach (string key in new string[] { "4", "5", "6" })
+			categoriesList.Add (GameManager.Instance.categoriesList [key]);
 	}
 
 	//Start 

@@ -57,6 +57,7 @@ public class SurprizeBox : MonoBehaviour
 				gameObject.SetActive (false);
 
 				if (SBOX_ITEMS < itemsToUnlockCount) {
+						TurnOnIcon ();
 				} else {
 						gameObject.SetActive (false);
 				}
