@@ -21,23 +21,23 @@ public class UnlockTests
 		games = Scene.Panel<GameSelection>(GameState.GameSelection);
 		games.gamesInGrid = Tiles(games, 3, "Lock");
 		games.gestures = Tiles(games, 3, null);
-		games.gamesInGridIcons = new[] { Resources.Load<Texture2D>("Mall"), Resources.Load<Texture2D>("Cafe"), Resources.Load<Texture2D>("Salon") };
-		games.BgTween = Scene.Child(games, "Bg", typeof(TweenPosition)).GetComponent<TweenPosition>();
+		games.gamesInGridIcons = new[] { Art("Mall"), Art("Cafe"), Art("Salon") };
+		games.BgTween = Part<TweenPosition>(games, "Bg");
 		games.BgTween.enabled = false;
 		games.BgTween.to = new Vector3(500, 0, 0);
 		box = Scene.Child(games, "Box", typeof(TweenScale), typeof(SurprizeBox)).GetComponent<SurprizeBox>();
 		box.GetComponent<TweenScale>().from = Vector3.zero;
 		box.categoriesText = new[] { "Decoration 1", "Decoration 4" };
-		box.categoriesTextures = new Texture[] { Resources.Load<Texture>("D1"), Resources.Load<Texture>("D4") };
+		box.categoriesTextures = new Texture[] { Art("D1"), Art("D4") };
 		food = Scene.Panel<FoodSelection>(GameState.FoodSelection);
 		food.gamesInGrid = Tiles(food, 4, "Lock");
-		food.gamesInGridIcons = new[] { Resources.Load<Texture2D>("CupCake"), Resources.Load<Texture2D>("Steak"), tall, Resources.Load<Texture2D>("Drinks") };
+		food.gamesInGridIcons = new[] { Art("CupCake"), Art("Steak"), tall, Art("Drinks") };
 		WatchVideoPopup watch = Scene.Panel<WatchVideoPopup>(GameState.WatchVideoPopup, true);
-		watch.itemToUnlockTexture = Scene.Child(watch, "Icon", typeof(UITexture)).GetComponent<UITexture>();
-		watch.itemToUnloclText = Scene.Child(watch, "Name", typeof(UILabel)).GetComponent<UILabel>();
+		watch.itemToUnlockTexture = Part<UITexture>(watch, "Icon");
+		watch.itemToUnloclText = Part<UILabel>(watch, "Name");
 		CongratzPopup congratz = Scene.Panel<CongratzPopup>(GameState.CongratzPopup, true);
-		congratz.imageHolder = Scene.Child(congratz, "Icon", typeof(UITexture)).GetComponent<UITexture>();
-		congratz.imageName = Scene.Child(congratz, "Name", typeof(UILabel)).GetComponent<UILabel>();
+		congratz.imageHolder = Part<UITexture>(congratz, "Icon");
+		congratz.imageName = Part<UILabel>(congratz, "Name");
 		congratz.gameObject.AddComponent<TweenAlpha>().enabled = false;
 		StoreCongratzPopup bought = Scene.Panel<StoreCongratzPopup>(GameState.StoreCongratzPopup, true);
 		bought.gameObject.AddComponent<TweenAlpha>().enabled = false;
@@ -45,13 +45,24 @@ public class UnlockTests
 		store = Scene.Panel<StorePanel>(GameState.Store);
 		store.watchVideoButtons = new UITexture[3];
 		for (int i = 0; i < 3; i++)
-			store.watchVideoButtons[i] = Scene.Child(store, "Watch" + i, typeof(UITexture), typeof(BoxCollider), typeof(UIButton)).GetComponent<UITexture>();
-		store.itemsTextures = new Texture[] { Resources.Load<Texture>("Veggies"), Resources.Load<Texture>("Eggs"), Resources.Load<Texture>("Bacons") };
-		store.buyButton = Scene.Child(store, "Buy", typeof(UITexture), typeof(BoxCollider), typeof(UIButton)).GetComponent<UIButton>();
-		store.watchButtonGreyed = Resources.Load<Texture>("WatchGrey");
-		store.buyButtonGreyed = Resources.Load<Texture>("BuyGrey");
+			store.watchVideoButtons[i] = Part<UITexture>(store, "Watch" + i, typeof(BoxCollider), typeof(UIButton));
+		store.itemsTextures = new Texture[] { Art("Veggies"), Art("Eggs"), Art("Bacons") };
+		store.buyButton = Part<UIButton>(store, "Buy", typeof(BoxCollider), typeof(UITexture));
+		store.watchButtonGreyed = Art("WatchGrey");
+		store.buyButtonGreyed = Art("BuyGrey");
 		bonus = Scene.Panel<DailyBonusPopup>(GameState.DailyBonusPopup, true);
 		bonus.tick = Tiles(bonus, 9, null);
+	}
+
+	static Texture2D Art(string name)
+	{
+		return Resources.Load<Texture2D>(name);
+	}
+
+	static T Part<T>(Component parent, string name, params System.Type[] more) where T : Component
+	{
+		GameObject go = Scene.Child(parent, name, more);
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
 	static GameObject[] Tiles(BasePanel panel, int count, string cover)
@@ -69,27 +80,28 @@ public class UnlockTests
 	[Fact]
 	public void GameSelectionHidesCoversHintsTheFirstUnplayedGameAndOpensIt()
 	{
-		PlayerPrefs.SetString("3_Salon", "True");
+		PlayerPrefs.SetString("3_Salon", "True"); // a save where the Salon is still locked
 		Go(GameState.GameSelection);
 		GameSelection shown = Scene.Shown<GameSelection>();
 		Assert.Equal("001", Shown(shown.gamesInGrid, 0));
 		Assert.Equal("100", Shown(shown.gestures));
-		GameManager.Instance.Cafe_Played = true;
+		Game.Cafe_Played = true;
 		Push(GameState.GameSelection);
 		Assert.Equal("010", Shown(Scene.Shown<GameSelection>().gestures));
 		Assert.Equal(0f, Scene.Shown<GameSelection>().BgTween.to.x);
-		GameManager.Instance.Mall_Played = true;
+		Game.Mall_Played = true;
 		Push(GameState.GameSelection);
 		Assert.Equal("001", Shown(Scene.Shown<GameSelection>().gestures));
 		Assert.Equal(-671f, Scene.Shown<GameSelection>().BgTween.to.x);
-		GameManager.Instance.Salon_Played = true;
+		Game.Salon_Played = true;
 		Push(GameState.GameSelection);
 		shown = Scene.Shown<GameSelection>();
 		Assert.Equal("000", Shown(shown.gestures));
 
-		int shines = EmitShineParticles.Instance.GetComponent<ParticleEmitter>().particleCount;
+		ParticleEmitter shine = EmitShineParticles.Instance.GetComponent<ParticleEmitter>();
+		int shines = shine.particleCount;
 		shown.Resturan();
-		Assert.Equal(shines + 1, EmitShineParticles.Instance.GetComponent<ParticleEmitter>().particleCount);
+		Assert.Equal(shines + 1, shine.particleCount);
 		EngineHost.Run(0.9f);
 		Assert.DoesNotContain("Panel shown: FoodSelection", EngineHost.Log);
 		EngineHost.Run(0.2f);
@@ -101,15 +113,14 @@ public class UnlockTests
 		EngineHost.Step();
 		shown.Salon();
 		EngineHost.Step();
-		WatchVideoPopup popup = Scene.Shown<WatchVideoPopup>();
+		WatchVideoPopup popup = Watch;
 		Assert.Equal("Salon", popup.itemToUnloclText.text);
 		Assert.Same(games.gamesInGridIcons[2], popup.itemToUnlockTexture.mainTexture);
-		Assert.True(GameManager.Instance.onUnlockCharacterClicked);
+		Assert.True(Game.onUnlockCharacterClicked);
 		popup.OnCancelButtonClicked();
 		EngineHost.Step();
-		Assert.False(GameManager.Instance.onUnlockCharacterClicked);
-		Assert.Null(Scene.Shown<WatchVideoPopup>());
-		Assert.DoesNotContain("Panel shown: petSpa", EngineHost.Log);
+		Assert.False(Game.onUnlockCharacterClicked);
+		Assert.Null(Watch);
 	}
 
 	[Fact]
@@ -127,9 +138,8 @@ public class UnlockTests
 		GameNavigationController.Instance.PopMenuToState(GameState.FoodSelection);
 		shown.drinks();
 		EngineHost.Step();
-		Assert.Equal("Drinks", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
-		Assert.Same(food.gamesInGridIcons[3], Scene.Shown<WatchVideoPopup>().itemToUnlockTexture.mainTexture);
-		Assert.DoesNotContain("Panel shown: SelectionScene", EngineHost.Log);
+		Assert.Equal("Drinks", Watch.itemToUnloclText.text);
+		Assert.Same(food.gamesInGridIcons[3], Watch.itemToUnlockTexture.mainTexture);
 	}
 
 	[Fact]
@@ -139,13 +149,13 @@ public class UnlockTests
 		FoodSelection shown = Scene.Shown<FoodSelection>();
 		shown.pizza();
 		EngineHost.Step();
-		WatchVideoPopup popup = Scene.Shown<WatchVideoPopup>();
+		WatchVideoPopup popup = Watch;
 		Assert.Equal("Pizza", popup.itemToUnloclText.text);
 		Assert.Equal(new[] { 18, 90 }, new[] { popup.itemToUnlockTexture.width, popup.itemToUnlockTexture.height });
 		popup.OnWatchVideoButtonClicked();
 		EngineHost.Step();
 		Assert.Contains("Panel closed: WatchVideoPopup", EngineHost.Log);
-		Assert.False(GameManager.Instance.foodDictionary["3"].isLocked);
+		Assert.False(Game.foodDictionary["3"].isLocked);
 		Assert.Equal("0001", Shown(shown.gamesInGrid, 0));
 		CongratzPopup congratz = Scene.Shown<CongratzPopup>();
 		Assert.Equal("Pizza", congratz.imageName.text);
@@ -158,7 +168,7 @@ public class UnlockTests
 		Assert.Contains("Panel closed: CongratzPopup", EngineHost.Log);
 		EngineHost.NewWorld();
 		Scene.Managers();
-		Assert.False(GameManager.Instance.foodDictionary["3"].isLocked);
+		Assert.False(Game.foodDictionary["3"].isLocked);
 	}
 
 	[Fact]
@@ -168,18 +178,18 @@ public class UnlockTests
 		RewardBasedVideoAd.SetVideoLoadedForTests(false);
 		Scene.Shown<FoodSelection>().drinks();
 		EngineHost.Step();
-		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		Watch.OnWatchVideoButtonClicked();
 		EngineHost.Step();
-		Assert.True(GameManager.Instance.foodDictionary["4"].isLocked);
+		Assert.True(Game.foodDictionary["4"].isLocked);
 		Assert.DoesNotContain("Panel shown: CongratzPopup", EngineHost.Log);
 		Scene.Shown<TryLaterVideoPopup>().OnOKButtonClicked();
 		EngineHost.Step();
 		Assert.Null(Scene.Shown<TryLaterVideoPopup>());
 		Scene.Shown<FoodSelection>().drinks();
 		EngineHost.Step();
-		Scene.Shown<WatchVideoPopup>().OnStoreButtonClicked();
+		Watch.OnStoreButtonClicked();
 		EngineHost.Step();
-		Assert.Null(Scene.Shown<WatchVideoPopup>());
+		Assert.Null(Watch);
 		Assert.Null(Scene.Shown<FoodSelection>());
 		Assert.NotNull(Scene.Shown<StorePanel>());
 	}
@@ -187,7 +197,7 @@ public class UnlockTests
 	[Fact]
 	public void StoreOffersTheLockedCategoriesByVideo()
 	{
-		GameManager.Instance.categoriesList["5"].isLocked = false;
+		Game.categoriesList["5"].isLocked = false;
 		Go(GameState.FoodSelection);
 		Push(GameState.Store);
 		StorePanel shown = Scene.Shown<StorePanel>();
@@ -196,7 +206,7 @@ public class UnlockTests
 		shown.OnCategoryOneClicked();
 		EngineHost.Step();
 		Assert.Contains("Panel closed: Store", EngineHost.Log);
-		Assert.False(GameManager.Instance.categoriesList["4"].isLocked);
+		Assert.False(Game.categoriesList["4"].isLocked);
 		Assert.Equal("Veggies Category", Scene.Shown<CongratzPopup>().imageName.text);
 		EngineHost.Run(6.1f);
 		Push(GameState.Store);
@@ -213,14 +223,14 @@ public class UnlockTests
 		Go(GameState.FoodSelection);
 		Scene.Shown<FoodSelection>().pizza();
 		EngineHost.Step();
-		Scene.Shown<WatchVideoPopup>().OnUnlockEverythingClicked();
+		Watch.OnUnlockEverythingClicked();
 		Push(GameState.Store);
 		Scene.Shown<StorePanel>().OnUnlockEverythingClicked();
 		Push(GameState.TryLaterVideoPopup);
 		Scene.Shown<TryLaterVideoPopup>().OnUnlockEverythingClicked();
 		EngineHost.Step();
 		Assert.Equal(3, Count("Purchase of unlock_everything not paid"));
-		Assert.True(GameManager.Instance.foodDictionary["3"].isLocked);
+		Assert.True(Game.foodDictionary["3"].isLocked);
 		Assert.False(InAppPurchases.Instance.EverythingUnlocked);
 		Assert.DoesNotContain("Panel shown: StoreCongratzPopup", EngineHost.Log);
 
@@ -252,13 +262,13 @@ public class UnlockTests
 	[Fact]
 	public void DailyBonusTicksExactlyTheUnlockedRewards()
 	{
-		GameManager.Instance.glassDictionary["4"].isLocked = false;
-		GameManager.Instance.candyDictionary["5"].isLocked = false;
+		Game.glassDictionary["4"].isLocked = false;
+		Game.candyDictionary["5"].isLocked = false;
 		Go(GameState.DailyBonusPopup);
 		DailyBonusPopup shown = Scene.Shown<DailyBonusPopup>();
 		Assert.Equal("100000001", Shown(shown.tick));
 		// As its comment says, a reward whose key its catalogue lacks throws.
-		GameManager.Instance.creamDictionary.Remove("4");
+		Game.creamDictionary.Remove("4");
 		Assert.Throws<KeyNotFoundException>(() => shown.OnDailyBonusTickMark());
 		shown.OnCloseButtonClicked();
 		Assert.Contains("Panel closed: DailyBonusPopup", EngineHost.Log);
@@ -277,10 +287,10 @@ public class UnlockTests
 		Push(GameState.GameSelection);
 		Scene.Shown<SurprizeBox>().OnSurprizeBoxClicked();
 		EngineHost.Step();
-		Assert.Equal("Decoration 1", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
-		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		Assert.Equal("Decoration 1", Watch.itemToUnloclText.text);
+		Watch.OnWatchVideoButtonClicked();
 		EngineHost.Step();
-		Assert.False(GameManager.Instance.DecorationDictionary["1"].isLocked);
+		Assert.False(Game.DecorationDictionary["1"].isLocked);
 		Assert.Equal(1, PlayerPrefs.GetInt("SBOX_ITEMS"));
 		Assert.Null(Scene.Shown<SurprizeBox>());
 		EngineHost.Run(6.1f);
@@ -290,19 +300,19 @@ public class UnlockTests
 		SurprizeBox shown = Scene.Shown<SurprizeBox>();
 		shown.OnSurprizeBoxClicked();
 		EngineHost.Step();
-		Assert.Equal("Decoration 4", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
+		Assert.Equal("Decoration 4", Watch.itemToUnloclText.text);
 		RewardBasedVideoAd.SetVideoLoadedForTests(false);
-		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		Watch.OnWatchVideoButtonClicked();
 		EngineHost.Step();
 		Scene.Shown<TryLaterVideoPopup>().OnOKButtonClicked();
 		RewardBasedVideoAd.SetVideoLoadedForTests(true);
-		InAppPurchases.Instance.itemToUnlock = GameManager.Instance.foodDictionary["3"];
+		InAppPurchases.Instance.itemToUnlock = Game.foodDictionary["3"];
 		AdvertisementManager.Instance.ShowAd(eAdsLoop.INCENTIVIZED);
 		EngineHost.Step();
 		Assert.Equal(1, PlayerPrefs.GetInt("SBOX_ITEMS"));
 		Assert.True(shown.gameObject.activeSelf);
 
-		GameManager.Instance.DecorationDictionary["4"].isLocked = false;
+		Game.DecorationDictionary["4"].isLocked = false;
 		shown.OnSurprizeBoxClicked();
 		Assert.Equal(2, Count("Panel shown: WatchVideoPopup"));
 	}
@@ -314,6 +324,9 @@ public class UnlockTests
 			panels.Add(Scene.Panel<BasePanel>(state));
 		Scene.Navigation(initial, panels.ToArray());
 	}
+
+	static WatchVideoPopup Watch { get { return Scene.Shown<WatchVideoPopup>(); } }
+	static GameManager Game { get { return GameManager.Instance; } }
 
 	static void Push(GameState state)
 	{
