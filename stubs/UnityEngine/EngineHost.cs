@@ -25,7 +25,7 @@ namespace UnityEngine
 			while (Time.time < end) World.Frame(Math.Min(frameLength, Math.Max(end + 1e-4f - Time.time, 1e-4f)));
 		}
 
-		/// <summary>Quits the current world as Unity does (PlayerPrefs saved), then starts an empty one at time 0 that reads
+		/// <summary>Quits the current world as Unity does (PlayerPrefs saved), then starts an empty one at time 0, on a 1280x720 screen, that reads
 		/// PlayerPrefs back, from dataPath when one is given.</summary>
 		public static void NewWorld(string dataPath = null)
 		{
@@ -34,6 +34,7 @@ namespace UnityEngine
 			Resources.loaded.Clear();
 			Time.time = Time.deltaTime = Time.fixedTime = Time.fixedStepsDone = 0;
 			AudioListener.volume = 1f;
+			SetScreen(1280, 720);
 			Input.mousePosition = Vector3.zero;
 			Input.buttonDown = false;
 			Log.Clear();
