@@ -549,12 +549,15 @@ public class AddOnsPanel : BasePanel {
 		popUpBg.SetActive(false);
 		if(ItemNAme=="bin")
 		{
+			SoundManager.Instance.PlayTrashSound ();
 			// Like the other bins, this removes every sprinkle in the container.
 			for(int i=0;i<sprinkleContainerParent.transform.childCount;i++)
 			{
 				Destroy(sprinkleContainerParent.transform.GetChild(i).gameObject);
 
 			}
+			GameManager.Instance.currentlyClickedGem = null;
+			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
 		else if (Singleton<GameManager>.Instance.sprinkleDictionary[ItemNAme].isLocked == false) {

@@ -89,12 +89,19 @@ public class GameNavigationController : MonoBehaviour
 		ShowTopPanel ();
 	}
 
-	//close panels until the one for this state is on top
+	//close panels until the one for this state is on top; one that a full panel hid arrives afresh,
+	//so play again starts its screen over
 	public void PopMenuToState (GameState state)
 	{
 		while (shownPanels.Count > 1 && shownPanels [shownPanels.Count - 1].state != state)
 			RemoveTopPanel ();
-		ShowTopPanel ();
+		if (shownPanels.Count > 0 && shownPanels [shownPanels.Count - 1].state == state && !shownPanels [shownPanels.Count - 1].gameObject.activeSelf)
+		{
+			RemoveTopPanel ();
+			PushPanel (state);
+		}
+		else
+			ShowTopPanel ();
 	}
 
 	private void RemoveTopPanel ()

@@ -64,6 +64,17 @@ public class MakingPanel : BasePanel {
         }
     }
 
+    /// <summary>
+    /// A flavour bottle's click: stores the flavour the oven and toppings read, tints the bowl and
+    /// shows the mixer.
+    /// </summary>
+    public void FlavourClicked(string flavour)
+    {
+        GameManager.Instance.flavourNumber = int.Parse(flavour);
+        flavourINBowl.color = FlavourColors[GameManager.Instance.flavourNumber];
+        EnableNextItem("Mixer");
+    }
+
     public void NextButtonClicked()
     {
         SoundManager.Instance.PlayButtonClickSound();
