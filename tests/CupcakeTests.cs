@@ -13,6 +13,7 @@ public class CupcakeTests
 	public CupcakeTests()
 	{
 		Scene.NewWorld();
+		EngineHost.SetScreen(1280, 720); // the screen is not part of a world: another test may have left it small
 		Scene.Managers();
 		Build();
 	}
