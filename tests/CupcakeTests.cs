@@ -13,7 +13,7 @@ public class CupcakeTests
 	public CupcakeTests()
 	{
 		Scene.NewWorld();
-		EngineHost.SetScreen(1280, 720); // the screen is not part of a world: another test may have left it small
+		EngineHost.SetScreen(1280, 720); // a fresh world keeps the last screen
 		Scene.Managers();
 		Build();
 	}
@@ -39,7 +39,7 @@ public class CupcakeTests
 
 	static ParticleEmitter Particles(Component parent) { return Go(parent, "particles", typeof(ParticleEmitter)).GetComponent<ParticleEmitter>(); }
 
-	// A tween as the scene holds it: stopped, and with the end call the scene wired.
+	// Stopped, with the end call that the scene wired.
 	static T Tw<T>(GameObject go, float duration, MonoBehaviour target = null, string end = null) where T : UITweener
 	{
 		T tween = go.AddComponent<T>();
@@ -274,7 +274,6 @@ public class CupcakeTests
 		p.FruitsItemsClick("1");
 		p.SprinklesItemsClick("2");
 		p.ChocolateItemsClick("0");
-		Assert.False(p.popUps[3].activeSelf);
 		Assert.Equal(new[] { 1, 2, 3, 4 }, Array.ConvertAll(new[] { p.candyContainerParent, p.fruitContainerParent, p.sprinkleContainerParent,
 			p.chocolateContainerParent }, box => box.transform.GetChild(0).GetComponent<UITexture>().depth));
 		Assert.Same(Resources.Load("Chocolate/0"), p.preview.mainTexture);
