@@ -549,7 +549,6 @@ public class AddOnsPanel : BasePanel {
 		popUpBg.SetActive(false);
 		if(ItemNAme=="bin")
 		{
-			SoundManager.Instance.PlayTrashSound ();
 			// Like the other bins, this removes every sprinkle in the container.
 			for(int i=0;i<sprinkleContainerParent.transform.childCount;i++)
 			{
