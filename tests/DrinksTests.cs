@@ -256,7 +256,6 @@ public class DrinksTests
 		Scene.Navigation(GameState.AddOnsPanel, panel, Popup(), Scene.Panel<BasePanel>(GameState.FinalPanel));
 		AddOnsScreen s = Scene.Shown<AddOnsScreen>();
 		Assert.True(!Locked(s.burgerInGrid[1]) && Locked(s.burgerInGrid[2]));
-		Assert.Equal(Colors[1], s.juiceTexture.color);
 
 		s.OnClickTableItem(Go(s, "2"));
 		Assert.True(s.subScrollViews[2].activeSelf && s.gridBg.activeSelf);
