@@ -57,7 +57,13 @@ public class DrinksTests
 		}).ToArray();
 	}
 
-	static BasePanel Popup() { return Scene.Panel<BasePanel>(GameState.WatchVideoPopup, true); }
+	/// <summary>Shows the screen through the navigation controller, with the popups and the next screen registered.</summary>
+	static T Show<T>(T panel, GameState next) where T : BasePanel
+	{
+		Scene.Navigation(panel.state, panel, Scene.Panel<BasePanel>(next), Scene.Panel<BasePanel>(GameState.WatchVideoPopup, true),
+			Scene.Panel<BasePanel>(GameState.CongratzPopup, true));
+		return Scene.Shown<T>();
+	}
 
 	/// <summary>The item that the watch-video popup, just opened, offers; closes the popup.</summary>
 	static string Offered()
@@ -84,9 +90,7 @@ public class DrinksTests
 		SelectionScreenPanel panel = Scene.Panel<SelectionScreenPanel>(GameState.SelectionScene);
 		panel.fruitsInGrids = Grid(panel, "Fruits", 9, true);
 		panel.arrowPanel = Go(panel, "arrow");
-		Scene.Navigation(GameState.SelectionScene, panel, Popup(), Scene.Panel<BasePanel>(GameState.CuttingScreen),
-			Scene.Panel<BasePanel>(GameState.CongratzPopup, true));
-		SelectionScreenPanel s = Scene.Shown<SelectionScreenPanel>();
+		SelectionScreenPanel s = Show(panel, GameState.CuttingScreen);
 		Assert.True(!Locked(s.fruitsInGrids[3], 1) && Locked(s.fruitsInGrids[4], 1));
 
 		s.OnCharacterSelection(s.fruitsInGrids[5]);
@@ -115,8 +119,7 @@ public class DrinksTests
 		Fill(panel, panel);
 		Fill(blade, panel);
 		blade.placementpostion.transform.localPosition = new Vector3(5, 6, 0);
-		Scene.Navigation(GameState.CuttingScreen, panel, Scene.Panel<BasePanel>(GameState.JuicePanel));
-		CuttingPanel s = Scene.Shown<CuttingPanel>();
+		CuttingPanel s = Show(panel, GameState.JuicePanel);
 		ApplyKnife1 cut = s.GetComponentInChildren<ApplyKnife1>();
 		knife = s.knifePosition;
 		Assert.Equal(new Vector3(-304, 54, 0), s.fruitOnBoard.transform.localPosition);
@@ -162,8 +165,7 @@ public class DrinksTests
 		cover.juicerButtonGesture = panel.juicerbuttonGesture;
 		Fill(cover, panel);
 		cover.placementpostion.transform.localPosition = new Vector3(7, 8, 0);
-		Scene.Navigation(GameState.JuicePanel, panel, Scene.Panel<BasePanel>(GameState.DecorationPanel));
-		JuicePanel s = Scene.Shown<JuicePanel>();
+		JuicePanel s = Show(panel, GameState.DecorationPanel);
 		CoverTheJuicer lid = s.GetComponentInChildren<CoverTheJuicer>();
 		Assert.True(s.fruit[3].activeSelf && !s.fruit[2].activeSelf);
 
@@ -205,8 +207,7 @@ public class DrinksTests
 		panel.decorationsInGrid = Grid(panel, "Table", 5, true);
 		foreach (GameObject item in panel.decorationsInGrid)
 			item.SetActive(false);
-		Scene.Navigation(GameState.DecorationPanel, panel, Popup(), Scene.Panel<BasePanel>(GameState.AddOnsPanel));
-		DecorationScreen s = Scene.Shown<DecorationScreen>();
+		DecorationScreen s = Show(panel, GameState.AddOnsPanel);
 		Assert.Equal(Colors[5], s.juiceTexture.color);
 		Assert.True(!Locked(s.glassInGrid[3]) && Locked(s.glassInGrid[4]) && Locked(s.glassfruitInGrid[2]));
 		Assert.True(s.decorationsInGrid[2].activeSelf && !Locked(s.decorationsInGrid[2], 1) && !s.decorationsInGrid[4].activeSelf);
@@ -253,8 +254,7 @@ public class DrinksTests
 		Fill(panel, panel);
 		panel.subScrollViews = new[] { Go(panel, "v0", false), Go(panel, "v1", false), Go(panel, "v2", false) };
 		panel.burgerInGrid = panel.cupCakeInGrid = panel.friesInGrid = Grid(panel, "Food", 4);
-		Scene.Navigation(GameState.AddOnsPanel, panel, Popup(), Scene.Panel<BasePanel>(GameState.FinalPanel));
-		AddOnsScreen s = Scene.Shown<AddOnsScreen>();
+		AddOnsScreen s = Show(panel, GameState.FinalPanel);
 		Assert.True(!Locked(s.burgerInGrid[1]) && Locked(s.burgerInGrid[2]));
 
 		s.OnClickTableItem(Go(s, "2"));
