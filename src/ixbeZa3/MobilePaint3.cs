@@ -27,10 +27,12 @@ namespace ixbeZa3
 
 		void Update()
 		{
-			// Screen pixels map to canvas pixels by the screen to canvas ratio.
+			// The canvas covers this object's quad (its scale in UI pixels, the UI centred on the
+			// screen, as setscale sizes it to the base), so the pixel under the pointer is painted.
 			if( Input.GetMouseButton( 0 ) )
 			{
-				DrawCircle( (int)( Input.mousePosition.x * canvas.width / Screen.width ), (int)( Input.mousePosition.y * canvas.height / Screen.height ) );
+				Vector3 onQuad = Input.mousePosition - new Vector3( Screen.width / 2f, Screen.height / 2f, 0 ) - transform.position;
+				DrawCircle( (int)( ( onQuad.x / transform.lossyScale.x + 0.5f ) * canvas.width ), (int)( ( onQuad.y / transform.lossyScale.y + 0.5f ) * canvas.height ) );
 				canvas.SetPixels( pixels );
 				canvas.Apply();
 			}
