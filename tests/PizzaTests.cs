@@ -12,6 +12,7 @@ public class PizzaTests
 	public PizzaTests()
 	{
 		Scene.NewWorld();
+		EngineHost.SetScreen(1280, 720);
 		Scene.Managers();
 		game = GameManager.Instance;
 		var shapes = Scene.Panel<SelectionScreenPanel3>(GameState.SelectionScreen3);
