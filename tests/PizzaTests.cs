@@ -74,7 +74,8 @@ public class PizzaTests
 	}
 
 	// Fills every unset public field as the scene did: objects that the code shows start hidden,
-	// widgets and tweens are children of their own, tweens wait to be played.
+	// each component sits on a child of its own (widgets with the scale tween the screens play),
+	// and tweens wait to be played.
 	static T Wire<T>(T owner) where T : Component
 	{
 		foreach (FieldInfo field in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
