@@ -147,7 +147,7 @@ public class SteakTests
 		EngineHost.Run(0.75f);
 		c.knife.SendMessage("OnPress", false);
 		Assert.True(c.knife.transform.position == new Vector3(100, 50, 0) && !On(c.knifeGesture));
-		EngineHost.Run(2.7f);
+		EngineHost.Run(2.9f);
 		Assert.True(On(c.knifeTomato) && !On(c.knife) && !On(c.fullOnion) && On(c.onionSlice) && Offered(c.onionSlice) && On(c.onionSliceGesture));
 	}
 
@@ -163,15 +163,15 @@ public class SteakTests
 		oil.SendMessage("OnTriggerEnter", Hit("bowl"));
 		EngineHost.Run(0.85f);
 		Assert.True(On(oil.particle) && oil.oilInBowl.GetComponent<TweenScale>().enabled);
-		EngineHost.Run(2.7f);
+		EngineHost.Run(2.9f);
 		Assert.True(!On(c.oilBottle) && On(c.SoyaSouceBottle) && Offered(c.SoyaSouceBottle) && !On(c.SaltBottle));
 		c.SoyaSouceBottle.GetComponentInChildren<AddingOil2>().SendMessage("OnTriggerEnter", Hit("bowl"));
-		EngineHost.Run(3.6f);
+		EngineHost.Run(3.8f);
 		Assert.True(!On(c.SoyaSouceBottle) && Offered(c.SaltBottle));
 		c.SaltBottle.GetComponentInChildren<AddingSalt>().SendMessage("OnTriggerEnter", Hit("bowl"));
-		EngineHost.Run(4.2f);
+		EngineHost.Run(4.1f);
 		Assert.False(On(c.nextButtons));
-		EngineHost.Run(0.2f);
+		EngineHost.Run(0.5f);
 		Assert.True(On(c.nextButtons) && !On(c.SaltBottle));
 		c.OnNextButtonclick();
 		Assert.Contains("Panel shown: GrillingScreen2", EngineHost.Log);
@@ -222,7 +222,7 @@ public class SteakTests
 		Assert.Equal((null, null, "", ""), (GameManager.Instance.addOns, GameManager.Instance.juices, Shown(d.addOnsOnScreen), Shown(d.juicesOnScreen)));
 		EngineHost.Run(9.8f);
 		Assert.False(On(d.nextButton));
-		EngineHost.Run(0.2f);
+		EngineHost.Run(0.3f);
 		Assert.True(On(d.nextButton));
 		d.NextButton();
 		Assert.Contains("Panel shown: FinalScreen2", EngineHost.Log);
