@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using GameState = GameNavigationController.GameState;
 
-/// <summary>The steak path: cutting and marinade, grilling, decoration, final table and eating.</summary>
+// The steak path: cutting and marinade, grilling, decoration, final table and eating.
 public class SteakTests
 {
 	static readonly Type Box = typeof(BoxCollider), Drag = typeof(UIDragObject), TP = typeof(TweenPosition), TA = typeof(TweenAlpha),
@@ -19,7 +19,7 @@ public class SteakTests
 		Screens();
 	}
 
-	/// <summary>The navigation with the menu, the four steak screens and the popups they open.</summary>
+	// The navigation with the menu, the four steak screens and the popups they open.
 	internal static void Screens()
 	{
 		WatchVideoPopup popup = Scene.Panel<WatchVideoPopup>(GameState.WatchVideoPopup, true);
@@ -126,6 +126,7 @@ public class SteakTests
 	static bool Offered(GameObject go) { return go.GetComponent<BoxCollider>().enabled && go.GetComponent<UIDragObject>().enabled; }
 	static string Shown(GameObject[] items) { return string.Join(",", Enumerable.Range(0, items.Length).Where(i => On(items[i]))); }
 	static bool Locked(GameObject item) { return On(item.transform.GetChild(0).gameObject); }
+	static (string, Texture, BaseItem) Offer() { InAppPurchases i = InAppPurchases.Instance; return (i.itemToUnlockText, i.itemToUnlockTexture, i.itemToUnlock); }
 
 	[Fact]
 	public void KnifeOnTheBoardCutsAndOffersTheNextKnifeAndTheSlices()
@@ -233,17 +234,16 @@ public class SteakTests
 	{
 		DecorationScreen2 d = Show<DecorationScreen2>(GameState.DecorationScreen2);
 		d.JuicesItemClicked(d.juiceInGrid[4]);
-		Assert.Same(GameManager.Instance.juicesDictionary["4"], InAppPurchases.Instance.itemToUnlock);
+		Assert.True(Offer().Item3 == GameManager.Instance.juicesDictionary["4"] && GameManager.Instance.juices == null && !On(d.juicesOnScreen[4]));
 		Scene.Shown<WatchVideoPopup>().OnCancelButtonClicked();
 		d.addOnsItemClicked(d.addOnInGrid[3]);
 		EngineHost.Step();
 		WatchVideoPopup popup = Scene.Shown<WatchVideoPopup>();
 		Assert.True(popup.itemToUnloclText.text == "AddOn" && popup.itemToUnlockTexture.mainTexture == d.addOnInGrid[3].GetComponent<UITexture>().mainTexture);
-		Assert.Null(GameManager.Instance.addOns);
 		popup.OnWatchVideoButtonClicked();
 		Assert.False(GameManager.Instance.addOnsDictionary["3"].isLocked || Locked(d.addOnInGrid[3]));
 		d.addOnsItemClicked(d.addOnInGrid[3]);
-		Assert.Equal("3", Shown(d.addOnsOnScreen));
+		Assert.Equal(("3", "3"), (GameManager.Instance.addOns, Shown(d.addOnsOnScreen)));
 	}
 
 	[Fact]
@@ -264,11 +264,12 @@ public class SteakTests
 		Assert.Equal((0f, 0f, 1f, 1f), (canvas.GetPixel(32, 32).a, canvas.GetPixel(29, 35).a, canvas.GetPixel(27, 32).a, canvas.GetPixel(0, 0).a));
 
 		f.PLayAgainLockedButton();
-		Assert.Equal(("Fish", final.frame[1], GameManager.Instance.steakesDictionary["2"]), (InAppPurchases.Instance.itemToUnlockText, InAppPurchases.Instance.itemToUnlockTexture, InAppPurchases.Instance.itemToUnlock));
+		Assert.Equal(("Fish", final.frame[1], GameManager.Instance.steakesDictionary["2"]), Offer());
 		GameNavigationController.Instance.PopMenu();
 		PlayerPrefs.SetString("1_Beaf", "True");
 		f.PLayAgainLockedButton();
-		Assert.Equal(("Beaf", final.frame[0], "Panel shown: WatchVideoPopup"), (InAppPurchases.Instance.itemToUnlockText, InAppPurchases.Instance.itemToUnlockTexture, EngineHost.Log.Last()));
+		Assert.Equal(("Beaf", final.frame[0], GameManager.Instance.steakesDictionary["1"]), Offer());
+		Assert.Equal("Panel shown: WatchVideoPopup", EngineHost.Log.Last());
 		GameNavigationController.Instance.PopMenu();
 		f.PLayAgainButton();
 		Assert.True(On(Scene.Shown<CuttingPanel2>().gameObject));
