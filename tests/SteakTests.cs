@@ -49,6 +49,7 @@ public class SteakTests
 			f.SetValue(c, f.FieldType == typeof(GameObject) ? F(root, f.Name) : F(root, f.Name).GetComponent(f.FieldType));
 	}
 	internal static Collider Hit(string tag) { return new GameObject(tag, Box) { tag = tag }.GetComponent<Collider>(); }
+	static Texture[] Art(string path, string names) { return names.Split().Select(n => Resources.Load<Texture>(path + n)).ToArray(); }
 	static Texture2D Solid(int size) { Texture2D t = new Texture2D(size, size); t.SetPixels(Enumerable.Repeat(Color.red, size * size).ToArray()); return t; }
 	internal static T Show<T>(GameState state) where T : UnityEngine.Object { GameNavigationController.Instance.PushPanel(state); EngineHost.Step(); return Scene.Shown<T>(); }
 
@@ -96,7 +97,7 @@ public class SteakTests
 		Wire(g, g); Wire(coil, box); Wire(coil, g);
 		(coil.coil0, coil.guesture, coil.nextItem) = (coil.gameObject, g.coilsGesture, "MatchBox");
 		g.progressBar = G(Off(G(g, "bar")).transform, "fill", typeof(UIProgressBar));
-		g.differentSteakes = "0 1 2".Split().Select(n => Resources.Load<Texture>("Steaks/" + n)).ToArray();
+		g.differentSteakes = Art("Steaks/", "0 1 2");
 		return g;
 	}
 
@@ -117,7 +118,7 @@ public class SteakTests
 		G(f, "steakUItexture", Tex);
 		Wire(f, f);
 		f.mpaint.GetComponent<unitycoder_EatingPaint.EatingPaint>().customBrush = Solid(8);
-		(f.steakImage, f.frame) = (Solid(64), new Texture[] { Resources.Load<Texture>("Frames/Beaf"), Resources.Load<Texture>("Frames/Fish") });
+		(f.steakImage, f.frame) = (Solid(64), Art("Frames/", "Beaf Fish"));
 		(f.addOnsOnScreen, f.juicesOnScreen) = (Row(f, 4).Select(Off).ToArray(), Row(f, 5).Select(Off).ToArray());
 		return f;
 	}
@@ -212,7 +213,7 @@ public class SteakTests
 	public void DecorationChoicesAndBinsSetTheAddOnAndJuiceAndNextWaitsTenSeconds()
 	{
 		DecorationScreen2 d = Show<DecorationScreen2>(GameState.DecorationScreen2);
-		Assert.Equal("False False True True | False False False True True", string.Join(" ", d.addOnInGrid.Select(Locked)) + " | " + string.Join(" ", d.juiceInGrid.Select(Locked)));
+		Assert.Equal("False False True True False False False True True", string.Join(" ", d.addOnInGrid.Concat(d.juiceInGrid).Select(Locked)));
 		d.addOnsItemClicked(d.addOnInGrid[0]);
 		d.addOnsItemClicked(d.addOnInGrid[1]);
 		d.JuicesItemClicked(d.juiceInGrid[2]);
