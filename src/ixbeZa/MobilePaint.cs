@@ -10,13 +10,15 @@ namespace ixbeZa
 		public Color paintColor = new Color( 1, 1, 1, 1 );
 		public bool textureNeedsUpdate; // pixels are copied to the texture on the next Update
 
-		Texture2D canvas;
-		Color[] pixels;
+		protected Texture2D canvas;
+		protected Color[] pixels;
 
-		// The image set on the material before this is enabled (EatingPanel) becomes the canvas.
+		// The image set on the material before this is enabled (EatingPanel) becomes the canvas,
+		// unless the screen already took it as one.
 		void Start()
 		{
-			InitializeEverything();
+			if( canvas == null )
+				InitializeEverything();
 		}
 
 		// Takes a copy of the material's texture as the canvas and shows the copy instead.
@@ -33,10 +35,10 @@ namespace ixbeZa
 
 		void Update()
 		{
-			// Screen pixels map to canvas pixels by the screen to canvas ratio.
 			if( Input.GetMouseButton( 0 ) )
 			{
-				DrawCircle( (int)( Input.mousePosition.x * canvas.width / Screen.width ), (int)( Input.mousePosition.y * canvas.height / Screen.height ) );
+				Vector2 point = PointerOnCanvas();
+				PaintAt( (int)point.x, (int)point.y );
 				textureNeedsUpdate = true;
 			}
 
@@ -46,6 +48,18 @@ namespace ixbeZa
 				canvas.Apply();
 				textureNeedsUpdate = false;
 			}
+		}
+
+		// Screen pixels map to canvas pixels by the screen to canvas ratio.
+		protected virtual Vector2 PointerOnCanvas()
+		{
+			return new Vector2( (int)( Input.mousePosition.x * canvas.width / Screen.width ), (int)( Input.mousePosition.y * canvas.height / Screen.height ) );
+		}
+
+		// What a press does at a canvas pixel: paint a circle with the brush.
+		protected virtual void PaintAt( int x, int y )
+		{
+			DrawCircle( x, y );
 		}
 
 		// Blends paintColor by its alpha over a disc of radius brushSize, kept inside the canvas.
