@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { ARGB32 = 5, RGB24 = 3, RGBA32 = 4 }
+	public enum TextureFormat { ARGB32 = 5 }
 
 	public class Texture : Object
 	{
@@ -16,7 +16,7 @@ namespace UnityEngine
 	{
 		Color[] pixels;
 
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+		public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain)
 		{
 			base.width = width;
@@ -26,17 +26,12 @@ namespace UnityEngine
 		public override int width { get { return base.width; } set { } }
 		public override int height { get { return base.height; } set { } }
 
-		/// <summary>How many times Apply sent the pixels to the (absent) graphics card.</summary>
-		public int appliedCount { get; private set; }
-
 		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, pixels.Length); }
-		public Color32[] GetPixels32() { return Array.ConvertAll(pixels, c => (Color32)c); }
-		public void SetPixels32(Color32[] colors) { for (int i = 0; i < pixels.Length; i++) pixels[i] = colors[i]; }
-		public void Apply() { appliedCount++; }
-		public void Apply(bool updateMipmaps) { Apply(); }
+		/// <summary>Sends the pixels to the graphics card, which the stand-in has not.</summary>
+		public void Apply() { }
 
 		/// <summary>Copies the screen into the texture; the stand-in renders nothing, so the screen is blank white.</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
@@ -93,9 +88,8 @@ namespace UnityEngine
 		public Vector4[] tangents = new Vector4[0];
 		public int vertexCount { get { return vertices.Length; } }
 	}
-	public class MeshFilter : Component { public Mesh mesh; }
 
-	public class Collider : Component { public bool enabled = true; public bool isTrigger; }
+	public class Collider : Component { public bool enabled = true; }
 	public class BoxCollider : Collider { }
 
 	/// <summary>The legacy particle emitter: emit switches continuous emission, Emit bursts once.</summary>
@@ -125,17 +119,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
-		public bool loop;
 		public float volume = 1f;
-		public bool playOnAwake;
 		public bool isPlaying { get; private set; }
-		/// <summary>The clip last started with PlayOneShot.</summary>
-		public AudioClip lastOneShot { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip oneShot) { lastOneShot = oneShot; }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { lastOneShot = oneShot; }
+		public void PlayOneShot(AudioClip oneShot) { }
 	}
 
 	public static class AudioListener

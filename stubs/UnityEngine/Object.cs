@@ -55,7 +55,6 @@ namespace UnityEngine
 		}
 
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
@@ -77,7 +76,6 @@ namespace UnityEngine
 		internal bool activeSelfFlag = true;
 		internal bool activeState;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
@@ -105,8 +103,6 @@ namespace UnityEngine
 			activeSelfFlag = value;
 			World.Refresh(this);
 		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -184,7 +180,7 @@ namespace UnityEngine
 
 		GameObject CloneTree(Dictionary<Object, Object> map)
 		{
-			var copy = new GameObject(name, false) { tag = tag, layer = layer, activeSelfFlag = activeSelfFlag };
+			var copy = new GameObject(name, false) { tag = tag, activeSelfFlag = activeSelfFlag };
 			map[this] = copy;
 			map[transform] = copy.transform;
 			copy.transform.CopyPose(transform);
@@ -212,13 +208,11 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, null, options); }
 		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessageUpwards(methodName, value, options); }
@@ -277,9 +271,6 @@ namespace UnityEngine
 			World.Advance(co);
 			return co;
 		}
-		public void StopAllCoroutines() { World.coroutines.RemoveAll(c => c.owner == this); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine
@@ -287,7 +278,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal object waitFor;
-		internal bool done;
 	}
 
 	public class YieldInstruction { }
@@ -455,10 +445,7 @@ namespace UnityEngine
 				co.waitFor = y is WaitForSeconds w ? (object)(Time.time + w.seconds) : y;
 			}
 			else
-			{
-				co.done = true;
 				coroutines.Remove(co);
-			}
 		}
 
 		internal static void Frame(float dt)
@@ -487,7 +474,6 @@ namespace UnityEngine
 			{
 				if (!coroutines.Contains(co) || co.waitFor is WaitForEndOfFrame) continue;
 				if (co.waitFor == null || co.waitFor is float until && until <= Time.time + 1e-6f) Advance(co);
-				else if (co.waitFor is Coroutine inner && inner.done) Advance(co);
 			}
 			foreach (MonoBehaviour mb in Behaviours()) if (mb.started && mb.isActiveAndEnabled) Call(mb, "LateUpdate");
 			foreach (Coroutine co in coroutines.ToArray())

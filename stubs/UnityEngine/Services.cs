@@ -30,7 +30,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { EngineHost.Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { EngineHost.Write("Warning: " + message); }
 		public static void LogError(object message) { EngineHost.Write("Error: " + message); }
 	}
 
@@ -51,7 +50,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value.ToString(); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 
 		public static void Save()
 		{

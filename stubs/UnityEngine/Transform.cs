@@ -1,10 +1,9 @@
 // The Unity engine's stand-in: the Transform of a GameObject (no rotation in positions: position = parent's position + parent's scale × local).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
@@ -18,7 +17,6 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public void SetParent(Transform newParent) { SetParent(newParent, true); }
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			Vector3 world = position;
@@ -31,19 +29,11 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Transform Find(string childName)
 		{
 			foreach (Transform child in children) if (child.name == childName) return child;
 			return null;
-		}
-
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t != null; t = t.parentTransform) if (t == other) return true;
-			return false;
 		}
 
 		public Vector3 lossyScale
@@ -70,7 +60,6 @@ namespace UnityEngine
 
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 eulers) { localEulerAngles += eulers; }
-		public void Translate(Vector3 translation) { localPosition += translation; }
 
 		internal void Collect(List<GameObject> into)
 		{
