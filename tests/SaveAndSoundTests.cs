@@ -17,6 +17,8 @@ public class SaveAndSoundTests
 		EngineHost.NewWorld();
 		BaseItem again = new BaseItem("3", "Pizza", BaseItem.CurrencyType.Default, 0, true);
 		Assert.False(again.isLocked);
+		again.isLocked = true;
+		Assert.False(again.isLocked);
 	}
 
 	[Fact]
@@ -29,6 +31,7 @@ public class SaveAndSoundTests
 		sound.dressupBGSound = Resources.Load<AudioClip>("DressUp");
 		sound.salonBGSound = Resources.Load<AudioClip>("Salon");
 		sound.pouringSound = Resources.Load<AudioClip>("Pouring");
+		sound.drinkingSound = Resources.Load<AudioClip>("Drinking");
 		sound.PlayMenuBackgroundSound();
 		Assert.Equal(sound.menuBGSound, main.clip);
 		sound.PlayResturanBackgroundSound();
@@ -40,6 +43,8 @@ public class SaveAndSoundTests
 		Assert.True(main.isPlaying);
 
 		sound.PlayPouringSound();
+		sound.PlayDrinkingSound();
+		Assert.Equal(sound.drinkingSound, sound.inGameLoopAudioSource.clip);
 		Assert.True(sound.inGameLoopAudioSource.isPlaying);
 		sound.playInGameLoopSound(null);
 		Assert.False(sound.inGameLoopAudioSource.isPlaying);
