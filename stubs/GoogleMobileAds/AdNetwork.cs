@@ -61,7 +61,7 @@ namespace GoogleMobileAds.Api
 			videoLoaded = loaded;
 		}
 
-		// Plays the loaded video to its end: one reward of this ad unit, then it closes.
+		// Plays the loaded video to its end: the reward of this ad unit, then it closes.
 		public void Show ()
 		{
 			if (!videoLoaded)
@@ -73,7 +73,7 @@ namespace GoogleMobileAds.Api
 			}
 			Debug.Log ("Rewarded video shown: " + adUnitId);
 			if (OnAdRewarded != null)
-				OnAdRewarded (this, new Reward { Type = adUnitId, Amount = 1 });
+				OnAdRewarded (this, new Reward { Type = adUnitId });
 			Debug.Log ("Rewarded video closed: " + adUnitId);
 		}
 	}
