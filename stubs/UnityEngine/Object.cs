@@ -45,7 +45,6 @@ namespace UnityEngine
 		/// <summary>A GameObject or Component is cloned with its whole hierarchy; references into it are remapped.</summary>
 		public static T Instantiate<T>(T original) where T : Object { return (T)original.CloneObject(null); }
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)original.CloneObject(parent); }
-		public static Object Instantiate(Object original) { return original.CloneObject(null); }
 
 		internal virtual Object CloneObject(Transform parent)
 		{
@@ -79,7 +78,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components) : this(name, true)
 		{
 			World.Refresh(this);
