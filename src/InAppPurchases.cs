@@ -17,12 +17,16 @@ public class InAppPurchases : Singleton<InAppPurchases>
 		get { return PlayerPrefs.GetInt ("EverythingUnlocked", 0) == 1; }
 	}
 
-	//buy everything; an unpaid purchase changes nothing
+	//buy everything; a paid answer is handled on a later frame, after the screen that asked has closed;
+	//an unpaid purchase changes nothing
 	public void purchaseEverything ()
 	{
-		if (!BillingStore.Purchase (unlockEverythingProductId))
-			return;
+		if (BillingStore.Purchase (unlockEverythingProductId))
+			Invoke ("UnlockEverything", 0f);
+	}
 
+	private void UnlockEverything ()
+	{
 		GameManager.Instance.UnlockAllItems ();
 		PlayerPrefs.SetInt ("EverythingUnlocked", 1);
 		PlayerPrefs.Save ();

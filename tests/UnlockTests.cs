@@ -195,6 +195,24 @@ public class UnlockTests
 	}
 
 	[Fact]
+	public void EverythingBoughtFromTheTryLaterPopupClosesItAndCongratulatesOverTheFood()
+	{
+		Go(GameState.FoodSelection);
+		RewardBasedVideoAd.SetVideoLoadedForTests(false);
+		BillingStore.SetPaidForTests("unlock_everything", true);
+		Scene.Shown<FoodSelection>().drinks();
+		EngineHost.Step();
+		Watch.OnWatchVideoButtonClicked();
+		EngineHost.Step();
+		Scene.Shown<TryLaterVideoPopup>().OnUnlockEverythingClicked();
+		EngineHost.Step();
+		Assert.False(Game.foodDictionary["4"].isLocked);
+		Assert.Null(Scene.Shown<TryLaterVideoPopup>());
+		Assert.NotNull(Scene.Shown<StoreCongratzPopup>());
+		Assert.NotNull(Scene.Shown<FoodSelection>());
+	}
+
+	[Fact]
 	public void StoreOffersTheLockedCategoriesByVideo()
 	{
 		Game.categoriesList["5"].isLocked = false;
