@@ -157,6 +157,8 @@ public class FinalPanel : BasePanel
 	}
 	public void MoreGames()
 	{
+		SoundManager.Instance.PlayButtonClickSound();
+		GameManager.Instance.ShowMoreApps();
 	}
 	// Update is called once per frame
 	void Update () {

@@ -30,6 +30,8 @@ public class MainMenuPanel : BasePanel {
 	}
 
 	public void OnClickMoreGames(){
+        SoundManager.Instance.PlayButtonClickSound();
+		GameManager.Instance.ShowMoreApps();
 	}
 
 	public void OnDailyBonusButtonClicked(){

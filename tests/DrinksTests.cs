@@ -322,6 +322,9 @@ public class DrinksTests
 		Assert.True(!s.buttons.activeSelf && s.logos.activeSelf);
 		EngineHost.Run(0.2f);
 		Assert.True(s.buttons.activeSelf && !s.logos.activeSelf);
+		game.moreAppsURL = "store://more";
+		s.MoreGames();
+		Assert.Equal("OpenURL: store://more", EngineHost.Log.Last());
 		s.OnPlayAgainButton();
 		Assert.Equal("Panel shown: GameSelection", EngineHost.Log.Last());
 		GameNavigationController.Instance.PushPanel(GameState.FinalPanel);

@@ -55,6 +55,9 @@ public class MainMenuTests
 		Assert.Null(Scene.Shown<PrivacyPolicyPanel>());
 		Assert.True(shown.gameObject.activeInHierarchy);
 
+		GameManager.Instance.moreAppsURL = "store://more";
+		shown.OnClickMoreGames();
+		Assert.Contains("OpenURL: store://more", EngineHost.Log);
 		shown.OnDailyBonusButtonClicked();
 		shown.OnClickFeedBack();
 		Assert.Contains("Panel shown: DailyBonusPopup", EngineHost.Log);
