@@ -49,6 +49,15 @@ public class FinalPanel2 : BasePanel {
 
 		if( GameManager.Instance.steakesDictionary["1"].isLocked || GameManager.Instance.steakesDictionary["2"].isLocked )
 		{
+			unlockNextButton.SetActive (false);
+			lockNextButton.SetActive (true);
+			lockNextButton1.SetActive (true);
+		}
+		else
+		{
+			unlockNextButton.SetActive (true);
+			lockNextButton.SetActive (false);
+			lockNextButton1.SetActive (false);
 		}
 	}
 	void ShowAd(){

@@ -213,6 +213,9 @@ public class PizzaTests
 		Assert.False(spatula.gesture.activeSelf);
 		screen.OnNextButton();
 		Assert.Contains("Panel shown: SauceScreen", EngineHost.Log);
+		// Another round with the same shape: the mould arrives unpainted.
+		Show(GameState.MouldFilling);
+		Assert.Equal(0f, ((Texture2D)Scene.Shown<MouldFilingPanel>().BaseTex.mainTexture).GetPixel(50, 50).a);
 	}
 
 	static void Grate(SauceScreen screen)

@@ -116,7 +116,10 @@ public class SteakTests
 		FinalPanel2 f = final = Scene.Panel<FinalPanel2>(GameState.FinalScreen2);
 		G(f, "mpaint", typeof(MeshRenderer), typeof(unitycoder_EatingPaint.EatingPaint)).GetComponent<Renderer>().sharedMaterial = new Material();
 		G(f, "steakUItexture", Tex);
+		foreach (string n in "unlockNextButton lockNextButton lockNextButton1".Split()) G(f, n);
 		Wire(f, f);
+		// The scene's steak quad: 128 UI pixels wide, right of and below the screen's centre.
+		(f.mpaint.transform.localPosition, f.mpaint.transform.localScale) = (new Vector3(200, -100, 0), new Vector3(128, 128, 1));
 		f.mpaint.GetComponent<unitycoder_EatingPaint.EatingPaint>().customBrush = Solid(8);
 		(f.steakImage, f.frame) = (Solid(64), Art("Frames/", "Beaf Fish"));
 		(f.addOnsOnScreen, f.juicesOnScreen) = (Row(f, 4).Select(Off).ToArray(), Row(f, 5).Select(Off).ToArray());
@@ -248,6 +251,16 @@ public class SteakTests
 	}
 
 	[Fact]
+	public void FinalOffersTheLockedPlayAgainOnlyWhileASteakIsLocked()
+	{
+		FinalPanel2 f = Show<FinalPanel2>(GameState.FinalScreen2);
+		Assert.True(!On(f.unlockNextButton) && On(f.lockNextButton) && On(f.lockNextButton1));
+		GameManager.Instance.steakesDictionary["2"].isLocked = false;
+		f = Show<FinalPanel2>(GameState.FinalScreen2);
+		Assert.True(On(f.unlockNextButton) && !On(f.lockNextButton) && !On(f.lockNextButton1));
+	}
+
+	[Fact]
 	public void FinalShowsTheChoicesAndTheSteakIsBittenWhereItIsPressed()
 	{
 		Show<BasePanel>(GameState.SelectionScene2);
@@ -259,10 +272,14 @@ public class SteakTests
 		FinalPanel2 f = Scene.Shown<FinalPanel2>();
 		Assert.Equal(("1", "2"), (Shown(f.addOnsOnScreen), Shown(f.juicesOnScreen)));
 		Texture2D canvas = (Texture2D)f.steakUItexture.GetComponent<UITexture>().mainTexture;
+		EngineHost.SetPointer(new Vector3(Screen.width / 2 + 200, Screen.height / 2 - 100, 0), true);
+		EngineHost.Step();
+		Assert.Equal((0f, 0f, 1f, 1f), (canvas.GetPixel(32, 32).a, canvas.GetPixel(29, 35).a, canvas.GetPixel(27, 32).a, canvas.GetPixel(0, 0).a));
+		// A press off the quad, at the screen's centre, bites nothing.
 		EngineHost.SetPointer(new Vector3(Screen.width / 2, Screen.height / 2, 0), true);
 		EngineHost.Step();
 		EngineHost.SetPointer(Vector3.zero, false);
-		Assert.Equal((0f, 0f, 1f, 1f), (canvas.GetPixel(32, 32).a, canvas.GetPixel(29, 35).a, canvas.GetPixel(27, 32).a, canvas.GetPixel(0, 0).a));
+		Assert.Equal(64, canvas.GetPixels().Count(p => p.a == 0));
 
 		f.PLayAgainLockedButton();
 		Assert.Equal(("Fish", final.frame[1], GameManager.Instance.steakesDictionary["2"]), Offer());

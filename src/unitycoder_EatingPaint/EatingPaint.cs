@@ -3,9 +3,9 @@ using UnityEngine;
 namespace unitycoder_EatingPaint
 {
 	// Bites a copy of its renderer's texture away to transparent, in the shape of the custom
-	// brush, while enabled and the pointer is held down (CookingPanel and FinalPanel2 call
-	// InitializeEverything once the texture is set).
-	public class EatingPaint : ixbeZa.MobilePaint
+	// brush, while enabled and the pointer is held down on its quad (CookingPanel and FinalPanel2
+	// call InitializeEverything once the texture is set).
+	public class EatingPaint : ixbeZa3.MobilePaint3
 	{
 		public Texture2D customBrush; // the current bite shape: its opaque pixels bite
 

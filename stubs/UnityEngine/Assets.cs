@@ -65,7 +65,7 @@ namespace UnityEngine
 		bool instanced;
 		public bool enabled = true;
 		public Material sharedMaterial { get { return sharedMat; } set { sharedMat = value; instanced = false; } }
-		/// <summary>As in Unity, the first read gives the renderer its own copy of the material.</summary>
+		/// <summary>As in Unity, the first read gives the renderer its own copy of the material, also of one set here.</summary>
 		public Material material
 		{
 			get
@@ -73,7 +73,7 @@ namespace UnityEngine
 				if (!instanced && sharedMat != null) { sharedMat = new Material(sharedMat); instanced = true; }
 				return sharedMat;
 			}
-			set { sharedMat = value; instanced = true; }
+			set { sharedMaterial = value; }
 		}
 	}
 	public class MeshRenderer : Renderer { }
