@@ -549,6 +549,7 @@ public class AddOnsPanel : BasePanel {
 		popUpBg.SetActive(false);
 		if(ItemNAme=="bin")
 		{
+			SoundManager.Instance.PlayTrashSound ();
 			// Like the other bins, this removes every sprinkle in the container.
 			for(int i=0;i<sprinkleContainerParent.transform.childCount;i++)
 			{
@@ -742,6 +743,7 @@ public class AddOnsPanel : BasePanel {
 		}
 		// A copy is stored, so the eating screen keeps its image independent of this panel's tex.
 		GameManager.Instance.cupcakeImage = Instantiate (tex);
+		Destroy (tex);
 
 
 		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.EatingPanel);

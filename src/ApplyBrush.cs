@@ -75,6 +75,7 @@ tableToolsColor[1].color = Color.white;
 				showerObjects[0].gameObject.GetComponent<BoxCollider>().enabled = true;
 				showerObjects[1].gameObject.SetActive(true);
 				GetComponent<TweenRotation>().enabled = false;
+				isBrushPressed = false;
 				progressBar.value = 0f;
 
 				shampooDots.gameObject.SetActive(false);

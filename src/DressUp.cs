@@ -112,6 +112,8 @@ public class DressUp : BasePanel {
 		// j counts keys in dictionary enumeration order. lockedIndex only picks the matching
 		// picture from games if games is in that same order.
 		int j = 0;
+		gameLock.SetActive(false);
+		gamelocked = false;
 		// Check if any game is locked, if yes then show the lock on the play again button.	
 		foreach(string key in GameManager.Instance.gamesDictionary.Keys)
 		{

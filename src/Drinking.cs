@@ -21,6 +21,7 @@ public class Drinking : MonoBehaviour {
             if (!toolDone)
             {
                 continueDrinking = true;
+                CancelInvoke("StartDrinking");
                 InvokeRepeating("StartDrinking", .001f, .001f);
                 Singleton<SoundManager>.Instance.PlayDrinkingSound();
             }

@@ -23,6 +23,8 @@ public class PhotoPanelScript : MonoBehaviour {
     public void UpdateUIChanges()
     {
         var count = 0;
+        selectionLock.SetActive(false);
+        isLocked = false;
         // lockIndex counts keys in dictionary enumeration order, so gamesInGridIcons must list
         // icons in that same order. Only the first locked game is taken.
         foreach (string key in Singleton<GameManager>.Instance.gamesDictionary.Keys)
@@ -37,7 +39,6 @@ public class PhotoPanelScript : MonoBehaviour {
             }
             count++;
         }
-        selectionLock.SetActive(false);
     }
 
 	public void HomeButtonClick(){
@@ -73,8 +74,8 @@ public class PhotoPanelScript : MonoBehaviour {
 	}
 
 	public void NextToPlayAgain(){
-		// isLocked is only ever set to true, and only in UpdateUIChanges; if that never ran, this
-		// always goes to game selection.
+		// isLocked is only set in UpdateUIChanges; if that never ran, this always goes to game
+		// selection.
 		if (!isLocked) {
 			Singleton<SoundManager>.Instance.StopInGameLoop ();
 			Singleton<SoundManager>.Instance.PlayButtonClickSound ();

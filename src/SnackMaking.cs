@@ -143,8 +143,10 @@ public class SnackMaking : BasePanel {
 
 		// counter is the position of the first locked game in key enumeration order. onPlayAgain
 		// uses it to index games, so games must follow the same order as the gamesDictionary keys.
-		// gameLock is only ever switched on here.
+		// The lock and the flag are worked out afresh on each call, so an unlock clears them.
 		int counter = 0;
+		gameLock.SetActive (false);
+		gamelocked = false;
 		foreach (string game in Singleton<GameManager>.Instance.gamesDictionary.Keys) {
 			if (Singleton<GameManager>.Instance.gamesDictionary [game].isLocked) {
 				gameLock.SetActive (true);
@@ -485,7 +487,7 @@ public class SnackMaking : BasePanel {
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 
 
-		// gamelocked holds the state from when UpdateUIChanges ran at Start, not a fresh check.
+		// gamelocked holds the state from the last UpdateUIChanges (at Start or after an unlock), not a fresh check.
 		if (!gamelocked) {
 			GameNavigationController.Instance.PopMenuToState(GameNavigationController.GameState.GameSelection);    
 		} else {

@@ -184,8 +184,16 @@ public class DressUpTests
 		Assert.Equal("Mall", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
 		Assert.Same(dress.games[1], Scene.Shown<WatchVideoPopup>().itemToUnlockTexture.mainTexture);
 		Assert.True(GameManager.Instance.onUnlockCharacterClicked);
+		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		EngineHost.Step();
+		Assert.False(dress.gameLock.activeSelf);
+		dress.onPlayAgain();
+		EngineHost.Step();
+		Assert.Equal(GameState.GameSelection, Scene.Shown<BasePanel>().state);
 
-		Scene.Shown<WatchVideoPopup>().OnCancelButtonClicked();
+		GameNavigationController.Instance.PushPanel(GameState.DressUp);
+		EngineHost.Step();
+		dress = Scene.Shown<DressUp>();
 		dress.onHomeClicked();
 		EngineHost.Step();
 		Assert.Equal(GameState.MainMenu, Scene.Shown<BasePanel>().state);
@@ -230,10 +238,19 @@ public class DressUpTests
 		EngineHost.Step();
 		photo = Photo(Scene.Shown<DressUp>());
 		NGUITools.Broadcast("UpdateUIChanges");
+		Assert.True(photo.selectionLock.activeSelf);
 		photo.NextToPlayAgain();
 		EngineHost.Step();
 		Assert.Equal("Mall", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
 		Assert.Same(photo.gamesInGridIcons[1], Scene.Shown<WatchVideoPopup>().itemToUnlockTexture.mainTexture);
 		Assert.True(GameManager.Instance.onUnlockCharacterClicked);
+
+		// Unlocked by the video, the Mall no longer holds play again back.
+		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		EngineHost.Step();
+		Assert.False(photo.selectionLock.activeSelf);
+		photo.NextToPlayAgain();
+		EngineHost.Step();
+		Assert.Equal(GameState.GameSelection, Scene.Shown<BasePanel>().state);
 	}
 }

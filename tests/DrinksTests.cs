@@ -311,8 +311,11 @@ public class DrinksTests
 		Assert.InRange(left, 0.1f, 0.9f);
 		EngineHost.Run(0.3f);
 		Assert.Equal(left, s.juiceTexture.fillAmount);
+		// A second press drains at the same pace as the first, not twice as fast.
 		glass.SendMessage("OnPress", true);
-		EngineHost.Run(1.5f);
+		EngineHost.Run(0.2f);
+		Assert.Equal(left - 0.2f, s.juiceTexture.fillAmount, 2);
+		EngineHost.Run(1.3f);
 		Assert.True(s.juiceTexture.fillAmount < 0.001f && !glass.GetComponent<BoxCollider>().enabled);
 		glass.SendMessage("OnPress", true);
 		Assert.False(glass.GetComponent<Drinking>().IsInvoking("StartDrinking"));

@@ -89,7 +89,7 @@ public class SnackTests
 		s.objsTobeOff = new[] { Scene.Child(s, "Table") };
 		s.buttons = Scene.Child(s, "Buttons");
 		s.logos = Off(s, "Logos");
-		s.games = new[] { Resources.Load<Texture2D>("Games/1"), Resources.Load<Texture2D>("Games/2") };
+		s.games = new[] { Resources.Load<Texture2D>("Games/1"), Resources.Load<Texture2D>("Games/2"), Resources.Load<Texture2D>("Games/3") };
 		s.gameLock = Off(s, "GameLock");
 		s.nextButon = Off(s, "NextButton");
 
@@ -274,6 +274,18 @@ public class SnackTests
 		Assert.Equal("Mall", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
 		Assert.Same(Resources.Load("Games/2"), InAppPurchases.Instance.itemToUnlockTexture);
 		Assert.True(GameManager.Instance.onUnlockCharacterClicked);
+		// Once a video unlocked the Mall, play again offers the Salon; with both unlocked it leaves for the selection.
+		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		EngineHost.Step();
+		s.onPlayAgain();
+		EngineHost.Step();
+		Assert.Equal("Salon", Scene.Shown<WatchVideoPopup>().itemToUnloclText.text);
+		Assert.Same(Resources.Load("Games/3"), InAppPurchases.Instance.itemToUnlockTexture);
+		Scene.Shown<WatchVideoPopup>().OnWatchVideoButtonClicked();
+		EngineHost.Step();
+		Assert.False(s.gameLock.activeSelf);
+		s.onPlayAgain();
+		Assert.Contains("Panel shown: GameSelection", EngineHost.Log[EngineHost.Log.Count - 1]);
 		s.onHomeClicked();
 		Assert.Contains("Panel shown: MainMenu", EngineHost.Log[EngineHost.Log.Count - 1]);
 	}
