@@ -3,15 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The scene's one particle burst of this kind: any screen calls Instance.EmitTheParticles().
 /// </summary>
-public class EmitCelebrationParticle : MonoBehaviour
+public class EmitCelebrationParticle : Singleton<EmitCelebrationParticle>
 {
-	public static EmitCelebrationParticle Instance;
-
-	void Awake ()
-	{
-		Instance = this;
-	}
-
 	public void EmitTheParticles ()
 	{
 		GetComponent<ParticleEmitter>().Emit();
