@@ -149,9 +149,9 @@ public class AddOnsPanel : BasePanel {
 		// controls the nth grid slot, and there must be at least as many grid entries as keys. A
 		// grid item's first child is hidden only when the item is unlocked. Locked items keep it,
 		// and it is never re-shown here.
-		foreach(string key in Singleton<GameManager>.Instance.candyDictionary.Keys)
+		foreach(string key in GameManager.Instance.candyDictionary.Keys)
 		{
-			if(Singleton<GameManager>.Instance.candyDictionary[key].isLocked==false)
+			if(GameManager.Instance.candyDictionary[key].isLocked==false)
 			{
 				candiesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 				
@@ -167,9 +167,9 @@ public class AddOnsPanel : BasePanel {
 	public void InitializeFruitsArray()
 	{
 		int count1 = 0;
-		foreach(string key in Singleton<GameManager>.Instance.fruitDictionary.Keys)
+		foreach(string key in GameManager.Instance.fruitDictionary.Keys)
 		{
-			if(Singleton<GameManager>.Instance.fruitDictionary[key].isLocked==false)
+			if(GameManager.Instance.fruitDictionary[key].isLocked==false)
 			{
 				fruitsInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -184,9 +184,9 @@ public class AddOnsPanel : BasePanel {
 	public void InitializePlatesArray()
 	{
 		int count1 = 0;
-		foreach(string key in Singleton<GameManager>.Instance.platesDictionary.Keys)
+		foreach(string key in GameManager.Instance.platesDictionary.Keys)
 		{
-			if(Singleton<GameManager>.Instance.platesDictionary[key].isLocked==false)
+			if(GameManager.Instance.platesDictionary[key].isLocked==false)
 			{
 				platesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -202,9 +202,9 @@ public class AddOnsPanel : BasePanel {
 	public void InitializeCreamArray()
 	{
 		int count1 = 0;
-		foreach(string key in Singleton<GameManager>.Instance.creamDictionary.Keys)
+		foreach(string key in GameManager.Instance.creamDictionary.Keys)
 		{
-			if(Singleton<GameManager>.Instance.creamDictionary[key].isLocked==false)
+			if(GameManager.Instance.creamDictionary[key].isLocked==false)
 			{
 				creamInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -220,9 +220,9 @@ public class AddOnsPanel : BasePanel {
 	public void InitializeSprinklesArray()
 	{
 		int count1 = 0;
-		foreach(string key in Singleton<GameManager>.Instance.sprinkleDictionary.Keys)
+		foreach(string key in GameManager.Instance.sprinkleDictionary.Keys)
 		{
-			if(Singleton<GameManager>.Instance.sprinkleDictionary[key].isLocked==false)
+			if(GameManager.Instance.sprinkleDictionary[key].isLocked==false)
 			{
 				sprinkleInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -238,9 +238,9 @@ public class AddOnsPanel : BasePanel {
 	public void InitializeChocolateArray()
 	{
 		int count1 = 0;
-		foreach(string key in Singleton<GameManager>.Instance.chocolatesDictionary2.Keys)
+		foreach(string key in GameManager.Instance.chocolatesDictionary2.Keys)
 		{
-			if(Singleton<GameManager>.Instance.chocolatesDictionary2[key].isLocked==false)
+			if(GameManager.Instance.chocolatesDictionary2[key].isLocked==false)
 			{
 				chocolatesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -287,7 +287,7 @@ public class AddOnsPanel : BasePanel {
 		// KeyNotFoundException. Any other name must exist in candyDictionary.
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.candyDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.candyDictionary[ItemNAme];
 		}
 		
 
@@ -310,7 +310,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (Singleton<GameManager>.Instance.candyDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.candyDictionary[ItemNAme].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			SoundManager.Instance.PlayButton2ClickSound ();
 			// Each container holds at most 10 toppings. Once that is reached, a new pick
@@ -355,9 +355,9 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			// The locked item, its label and its texture are handed to InAppPurchases before the
 			// popup is pushed, so the watch-video popup knows what it is unlocking.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Candy";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Candies" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Candy";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Candies" + "/" + ItemNAme)) as Texture;
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		
@@ -371,7 +371,7 @@ public class AddOnsPanel : BasePanel {
 	{
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.fruitDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.fruitDictionary[ItemNAme];
 		}
 		
 
@@ -392,7 +392,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (Singleton<GameManager>.Instance.fruitDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.fruitDictionary[ItemNAme].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			if (fruitContainerParent.transform.childCount < 10) {
 
@@ -429,9 +429,9 @@ public class AddOnsPanel : BasePanel {
 
 		} else {
 
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Fruit";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Fruits" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Fruit";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Fruits" + "/" + ItemNAme)) as Texture;
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -444,7 +444,7 @@ public class AddOnsPanel : BasePanel {
 	{
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.platesDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.platesDictionary[ItemNAme];
 		}
 		// Plates and creams replace a single texture rather than adding movable pieces, so the
 		// panning controls are hidden.
@@ -460,16 +460,16 @@ public class AddOnsPanel : BasePanel {
 			// Binning clears the stored plate name and the texture, so no plate is passed on.
 			GameManager.Instance.plateName=null;
 			plate.mainTexture= null;
-		} else if (Singleton<GameManager>.Instance.platesDictionary[ItemNAme].isLocked == false) {
+		} else if (GameManager.Instance.platesDictionary[ItemNAme].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
 			GameManager.Instance.plateName = ItemNAme;
 			Debug.Log ("plate");
 			plate.mainTexture = Resources.Load (("Plates" + "/" + ItemNAme)) as Texture;
 			plate.MakePixelPerfect ();
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Plate";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Plates" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Plate";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Plates" + "/" + ItemNAme)) as Texture;
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -484,7 +484,7 @@ public class AddOnsPanel : BasePanel {
 	{
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.creamDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.creamDictionary[ItemNAme];
 		}
 		this.PanningObjects.SetActive(false);
 		for(int i=0;i<popUps.Length;i++)
@@ -498,7 +498,7 @@ public class AddOnsPanel : BasePanel {
 			// Binning clears the cream name, so later screens see no cream chosen.
 			GameManager.Instance.creamName=null;
 			cream.mainTexture= null;
-		} else if (Singleton<GameManager>.Instance.creamDictionary[ItemNAme].isLocked == false) {
+		} else if (GameManager.Instance.creamDictionary[ItemNAme].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
 
 			// Cream textures differ in height, so each cream index has its own offset. Creams 0, 2
@@ -518,9 +518,9 @@ public class AddOnsPanel : BasePanel {
 			cream.MakePixelPerfect ();
 		} else {
 			
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Cream";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Cream" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Cream";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Cream" + "/" + ItemNAme)) as Texture;
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -540,7 +540,7 @@ public class AddOnsPanel : BasePanel {
 
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.sprinkleDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.sprinkleDictionary[ItemNAme];
 		}
 		for(int i=0;i<popUps.Length;i++)
 		{
@@ -560,7 +560,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (Singleton<GameManager>.Instance.sprinkleDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.sprinkleDictionary[ItemNAme].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			SoundManager.Instance.PlayButton2ClickSound ();
 			if (sprinkleContainerParent.transform.childCount < 10) {
@@ -598,9 +598,9 @@ public class AddOnsPanel : BasePanel {
 			}
 
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Sprinkle";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Sprinkles" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Sprinkle";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Sprinkles" + "/" + ItemNAme)) as Texture;
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -619,7 +619,7 @@ public class AddOnsPanel : BasePanel {
 	{
 		if(ItemNAme!="bin")
 		{
-			itemsToUnlock = Singleton<GameManager>.Instance.chocolatesDictionary2[ItemNAme];
+			itemsToUnlock = GameManager.Instance.chocolatesDictionary2[ItemNAme];
 		}
 		
 		for(int i=0;i<popUps.Length;i++)
@@ -640,7 +640,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (Singleton<GameManager>.Instance.chocolatesDictionary2[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.chocolatesDictionary2[ItemNAme].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
 			this.PanningObjects.SetActive(true);
 			if (chocolateContainerParent.transform.childCount < 10) {
@@ -680,9 +680,9 @@ public class AddOnsPanel : BasePanel {
 			}
 
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Chocolate";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Chocolate" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Chocolate";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Chocolate" + "/" + ItemNAme)) as Texture;
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		
@@ -760,22 +760,22 @@ public class AddOnsPanel : BasePanel {
 		// container was deleted. While it is true the delete button does nothing, so
 		// currentlyClickedGem is never dereferenced in those states.
 		if (notAllowed == false) {
-			if (Singleton<GameManager>.Instance.currentlyClickedGem.transform.parent.transform.childCount > 0) {
+			if (GameManager.Instance.currentlyClickedGem.transform.parent.transform.childCount > 0) {
 				SoundManager.Instance.PlayTrashSound ();
 				// The parent is stored before the child is destroyed, because once
 				// currentlyClickedGem is gone its transform can no longer be reached.
-				previouslyDeletedAddOn = Singleton<GameManager>.Instance.currentlyClickedGem.transform.parent.gameObject;
-				DestroyImmediate (Singleton<GameManager>.Instance.currentlyClickedGem.gameObject);
+				previouslyDeletedAddOn = GameManager.Instance.currentlyClickedGem.transform.parent.gameObject;
+				DestroyImmediate (GameManager.Instance.currentlyClickedGem.gameObject);
 				// DestroyImmediate (rather than Destroy) is what makes childCount drop at once.
 				// The check below can then see whether any sibling is left and select the last one
 				// as the new current topping.
 				if ((previouslyDeletedAddOn.transform.childCount - 1) > -1) {
 					int previousObjectInt = previouslyDeletedAddOn.transform.childCount - 1;
-					Singleton<GameManager>.Instance.currentlyClickedGem = previouslyDeletedAddOn.transform.GetChild (previousObjectInt).gameObject;
+					GameManager.Instance.currentlyClickedGem = previouslyDeletedAddOn.transform.GetChild (previousObjectInt).gameObject;
 					// The preview path is built from the container's name. Each container parent
 					// must be named exactly like its Resources folder ("Candies", "Fruits",
 					// "Sprinkles", "Chocolate") for the load to find the texture.
-					preview.mainTexture = Resources.Load (Singleton<GameManager>.Instance.currentlyClickedGem.transform.parent.name + "/" + Singleton<GameManager>.Instance.currentlyClickedGem.GetComponent<UITexture> ().mainTexture.name) as Texture;
+					preview.mainTexture = Resources.Load (GameManager.Instance.currentlyClickedGem.transform.parent.name + "/" + GameManager.Instance.currentlyClickedGem.GetComponent<UITexture> ().mainTexture.name) as Texture;
 					preview.MakePixelPerfect ();
 					preview.transform.localScale = new Vector3 (0.7f, 0.7f, 0f);
 					notAllowed = false;

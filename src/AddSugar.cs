@@ -76,7 +76,7 @@ public class AddSugar : MonoBehaviour
 		// Index 2 is the third TweenPosition on this object, so the component order must stay
 		// fixed.
 		gameObject.GetComponents<TweenPosition>()[2].PlayForward();
-		Singleton<SoundManager>.Instance.PlaySaltShakingSound();
+		SoundManager.Instance.PlaySaltShakingSound();
 		Invoke("ResetFlourRotation",1);
 	}
 	
@@ -85,7 +85,7 @@ public class AddSugar : MonoBehaviour
 	{
 		particle.SetActive(false);
 		gameObject.GetComponents<TweenPosition>()[2].enabled = false;
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 		gameObject.GetComponent<TweenRotation>().PlayReverse();
 		Invoke("RePosition",0.7f);
 	}

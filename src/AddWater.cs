@@ -85,7 +85,7 @@ public class AddWater : MonoBehaviour
 		}
 		FlourAfterWater.PlayForward();
 		particle.SetActive(true);
-		Singleton<SoundManager>.Instance.PlayPouringSound();
+		SoundManager.Instance.PlayPouringSound();
 		// Each call removes 0.02 of the fill, so a full sprite empties after 50 calls.
 		InvokeRepeating("FillOutWater",0.01f,0.01f);
 		Invoke("ResetFlourRotation",2);
@@ -101,7 +101,7 @@ public class AddWater : MonoBehaviour
 		// This stops the repeating FillOutWater. It also clears any other pending Invoke, so it
 		// must run before RePosition is scheduled.
 		CancelInvoke();
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 		particle.SetActive(false);
 		gameObject.GetComponent<TweenRotation>().PlayReverse();
 		Invoke("RePosition",0.7f);

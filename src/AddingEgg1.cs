@@ -34,7 +34,7 @@ public class AddingEgg1 : MonoBehaviour
 	
 	void playBrokenTween()
 	{
-		Singleton<SoundManager>.Instance.PlayEggCreakingSound();
+		SoundManager.Instance.PlayEggCreakingSound();
 		// A second creak 0.05 s after the first gives a double crack sound.
 		Invoke("playagain",0.05f);
 		// TweenPosition 1 runs for 0.2 s as a shake, then TweenPosition 2 plays.
@@ -43,7 +43,7 @@ public class AddingEgg1 : MonoBehaviour
 	}
 	void playagain()
 	{
-		Singleton<SoundManager>.Instance.PlayEggCreakingSound();
+		SoundManager.Instance.PlayEggCreakingSound();
 	}
 	
 	void StopEgg()
@@ -55,7 +55,7 @@ public class AddingEgg1 : MonoBehaviour
 	
 	public void ActiveChildEgg()
 	{
-		Singleton<SoundManager>.Instance.PlayEggBreakingSound();
+		SoundManager.Instance.PlayEggBreakingSound();
 		gameObject.GetComponent<UITexture>().mainTexture = brokenEgg;
 		gameObject.GetComponent<UITexture>().MakePixelPerfect();
 		
@@ -68,9 +68,9 @@ public class AddingEgg1 : MonoBehaviour
 	{
 		// NumberOfEggs is shared with the other egg. Only the second egg to finish unlocks
 		// Flavour, and this code never resets the count.
-		Singleton<GameManager>.Instance.NumberOfEggs++;
+		GameManager.Instance.NumberOfEggs++;
 		
-		if(Singleton<GameManager>.Instance.NumberOfEggs > 1)
+		if(GameManager.Instance.NumberOfEggs > 1)
 		{
 			EmitShineParticles.Instance.EmitTheParticles();
 			SendMessageUpwards("EnableNextItem","Flavour");

@@ -55,7 +55,7 @@ public class AddingEggs : MonoBehaviour
 	
 	void playBrokenTween()
 	{
-		Singleton<SoundManager>.Instance.PlayEggCreakingSound();
+		SoundManager.Instance.PlayEggCreakingSound();
 		// The second creak is delayed 0.1 s here, against 0.05 s on the other egg.
 		Invoke("playagain",0.1f);
 		gameObject.GetComponents<TweenPosition>()[1].enabled = true;
@@ -65,7 +65,7 @@ public class AddingEggs : MonoBehaviour
 	
 	void playagain()
 	{
-		Singleton<SoundManager>.Instance.PlayEggCreakingSound();
+		SoundManager.Instance.PlayEggCreakingSound();
 	}
 	
 	void StopEgg()
@@ -77,7 +77,7 @@ public class AddingEggs : MonoBehaviour
 	
 	public void ActiveChildEgg()
 	{
-		Singleton<SoundManager>.Instance.PlayEggBreakingSound();
+		SoundManager.Instance.PlayEggBreakingSound();
 		gameObject.GetComponent<UITexture>().mainTexture = brokenEgg;
 		gameObject.GetComponent<UITexture>().MakePixelPerfect();
 		
@@ -90,9 +90,9 @@ public class AddingEggs : MonoBehaviour
 	{
 		// This counter is shared with AddingEgg1. Whichever egg finishes second sends
 		// EnableNextItem("Flavour").
-		Singleton<GameManager>.Instance.NumberOfEggs++;
+		GameManager.Instance.NumberOfEggs++;
 		
-		if(Singleton<GameManager>.Instance.NumberOfEggs > 1)
+		if(GameManager.Instance.NumberOfEggs > 1)
 		{
 			EmitShineParticles.Instance.EmitTheParticles();
 			Debug.Log("calledFlavour");

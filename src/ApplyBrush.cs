@@ -23,7 +23,7 @@ Vector2 initialPos;
 
 	 public void OnParentPressed()
 	{
-		Singleton<SoundManager>.Instance.PlayBrushApplySound();
+		SoundManager.Instance.PlayBrushApplySound();
 		Gesture.SetActive(false);
 		gameObject.GetComponent<UITexture>().mainTexture = holdingbrush;
 		gameObject.GetComponent<UITexture>().MakePixelPerfect();
@@ -34,7 +34,7 @@ Vector2 initialPos;
 	}
 	public void OnParentRelease ()
 	{
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 		gameObject.GetComponent<UITexture>().mainTexture = tableBrush;
 		gameObject.GetComponent<UITexture>().MakePixelPerfect();
 		GetComponent<TweenRotation> ().enabled = false;	
@@ -85,7 +85,7 @@ tableToolsColor[1].color = Color.white;
 				dirt[1].SetActive(false);
 bubbleParticles.emit = false;
 
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 
 
 				EmitShineParticles.Instance.EmitTheParticles();

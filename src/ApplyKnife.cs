@@ -59,7 +59,7 @@ if(!toolDone)
 
 	void StartAnimation1()
 	{
-			Singleton<SoundManager>.Instance.PlaycuttingSound();
+			SoundManager.Instance.PlaycuttingSound();
 		// Index 0 of the parent's TweenPosition list is the one created by TweenPosition.Begin;
 		// the cut strokes rely on components 1 to 3 being in this order.
 		transform.parent.gameObject.GetComponents<TweenPosition>()[1].PlayForward();
@@ -68,13 +68,13 @@ if(!toolDone)
 	}
 	void StartAnimation2()
 	{
-Singleton<SoundManager>.Instance.PlaycuttingSound();
+SoundManager.Instance.PlaycuttingSound();
 		transform.parent.gameObject.GetComponents<TweenPosition>()[2].PlayForward();
 		Invoke ("StartAnimation3",0.6f);
 	}
 	void StartAnimation3()
 	{
-Singleton<SoundManager>.Instance.PlaycuttingSound();
+SoundManager.Instance.PlaycuttingSound();
 		transform.parent.gameObject.GetComponents<TweenPosition>()[3].PlayForward();
 		Invoke ("SendKnifeBack",0.6f);
 	}

@@ -52,7 +52,7 @@ public class ApplyKnife1 : MonoBehaviour
 
 	void ActiveAnimation1()
 	{
-		Singleton<SoundManager>.Instance.PlayCuttingSound();
+		SoundManager.Instance.PlayCuttingSound();
 		// Relies on the parent holding at least four TweenPosition components; index 0 is used by
 		// the placement tween.
 		transform.parent.gameObject.GetComponents<TweenPosition>()[1].PlayForward();
@@ -61,13 +61,13 @@ public class ApplyKnife1 : MonoBehaviour
 	void ActiveAnimation2()
 
 	{
-		Singleton<SoundManager>.Instance.PlayCuttingSound();
+		SoundManager.Instance.PlayCuttingSound();
 		transform.parent.gameObject.GetComponents<TweenPosition>()[2].PlayForward();
 		Invoke ("ActiveAnimation3",0.8f);
 	}
 	void ActiveAnimation3()
 	{	
-		Singleton<SoundManager>.Instance.PlayCuttingSound();
+		SoundManager.Instance.PlayCuttingSound();
 		transform.parent.gameObject.GetComponents<TweenPosition>()[3].PlayForward();
 		Invoke ("ActiveFruitSlices",0.8f);
 	}

@@ -26,12 +26,12 @@ Vector2 initialPos;
 	void OnPress (bool isPressed)
 	{
 		if (isPressed) {
-			Singleton<SoundManager>.Instance.PlayCreamApplySound();
+			SoundManager.Instance.PlayCreamApplySound();
 			progressBar.SetActive (true);
 			guesture.SetActive (false);
 			pressed = true;
 		} else {
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			pressed = false;
 		}
 	}
@@ -66,7 +66,7 @@ tableToolsColor[2].color = Color.white;
 
 brushObjects[1].SetActive (true);
 				shampuParticles.emit = false;
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				EmitShineParticles.Instance.EmitTheParticles();
 	
 			}

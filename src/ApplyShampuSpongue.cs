@@ -27,14 +27,14 @@ public UITexture WaterDropsForDog;
 		
 		
 		if (isPressed) {
-	Singleton<SoundManager>.Instance.PlayCreamApplySound();
+	SoundManager.Instance.PlayCreamApplySound();
 			soapparticle.emit = true;
 	guesture.SetActive (false);
 			pressed = true;
     
 		} else {
 			soapparticle.emit = false;
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			
 			pressed = false;
 		}
@@ -50,7 +50,7 @@ public UITexture WaterDropsForDog;
 			other.gameObject.GetComponent<UITexture>().alpha +=0.005f;
 			// Characters 0 and 2 use the cat artwork and 1 and 3 the dog artwork; the same split
 			// selects the reactions below.
-			if (Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2) {
+			if (GameManager.Instance.CharacterNumber == 0 || GameManager.Instance.CharacterNumber == 2) {
 				
 				 dirtforCat.alpha -=0.005f;
 				WaterDropsForCat.alpha -=0.005f;
@@ -64,13 +64,13 @@ WaterDropsForDog.alpha -=0.005f;
 			// UITexture alpha may stop at 1, so reaching this requires a value strictly above 1.
 			if(other.gameObject.GetComponent<UITexture>().alpha > 1f)
 			{
-		 		Singleton<SoundManager>.Instance.StopInGameLoop();
+		 		SoundManager.Instance.StopInGameLoop();
 				SendMessageUpwards("EnableNextItemFirstScene","Shower1");
- 				if (Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2) {
+ 				if (GameManager.Instance.CharacterNumber == 0 || GameManager.Instance.CharacterNumber == 2) {
 					SendMessageUpwards("startCatEars");
 
 					SendMessageUpwards("StartCatTailMovement");
-				} else if (Singleton<GameManager>.Instance.CharacterNumber == 1 || Singleton<GameManager>.Instance.CharacterNumber == 3) {
+				} else if (GameManager.Instance.CharacterNumber == 1 || GameManager.Instance.CharacterNumber == 3) {
 					SendMessageUpwards("DogEarsMovement");
 
 					SendMessageUpwards("DogTailMovement");

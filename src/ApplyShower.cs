@@ -29,13 +29,13 @@ public UIProgressBar progressBar;
 	{
 			guesture.SetActive(false);
 				showerParticles.emit =true;
- 				Singleton<SoundManager>.Instance.PlayShowerApplySound();
+ 				SoundManager.Instance.PlayShowerApplySound();
 		 		pressed = true;
 	}
 	
 	public void showerReleased()
 	{ 
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 	showerParticles.emit =false;
 			pressed = false;
 	}
@@ -72,7 +72,7 @@ tableToolsColor[1].color = Color.white;
 				guesture.SetActive(false);
 				// Hiding the lathered target stops further stays from this object.
 				other.gameObject.SetActive(false);
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				EmitShineParticles.Instance.EmitTheParticles();
 
 			}

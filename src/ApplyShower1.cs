@@ -30,13 +30,13 @@ public class ApplyShower1 : MonoBehaviour
 	{
 		guesture.SetActive(false);
 		showerParticles.emit =true;
-		Singleton<SoundManager>.Instance.PlayShowerApplySound();
+		SoundManager.Instance.PlayShowerApplySound();
 		pressed = true;
 	}
 	
 	public void showerReleased()
 	{ 
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 		showerParticles.emit =false;
 		pressed = false;
 	}
@@ -54,7 +54,7 @@ public class ApplyShower1 : MonoBehaviour
 			
 			progressBar.gameObject.GetComponent<UIProgressBar>().value +=0.004f;
 			other.gameObject.GetComponent<UITexture>().alpha -=0.004f;
-			if (Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2) {
+			if (GameManager.Instance.CharacterNumber == 0 || GameManager.Instance.CharacterNumber == 2) {
 				waterDropsforCat.gameObject.GetComponent<UITexture>().alpha +=0.004f;
 			} else {
 				waterDropsforDog.gameObject.GetComponent<UITexture>().alpha +=0.004f;
@@ -62,14 +62,14 @@ public class ApplyShower1 : MonoBehaviour
 			// About 250 steps at 0.004 bring an alpha of 1 below 0.009.
 			if(other.gameObject.GetComponent<UITexture>().alpha < 0.009f)
 			{
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
  
   EmitShineParticles.Instance.EmitTheParticles();
-				if (Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2) {
+				if (GameManager.Instance.CharacterNumber == 0 || GameManager.Instance.CharacterNumber == 2) {
 					SendMessageUpwards("startCatEars");
 
 					SendMessageUpwards("StartCatTailMovement");
-				} else if (Singleton<GameManager>.Instance.CharacterNumber == 1 || Singleton<GameManager>.Instance.CharacterNumber == 3) {
+				} else if (GameManager.Instance.CharacterNumber == 1 || GameManager.Instance.CharacterNumber == 3) {
 					SendMessageUpwards("DogEarsMovement");
 
 					SendMessageUpwards("DogTailMovement");

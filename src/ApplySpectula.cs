@@ -25,11 +25,11 @@ public class ApplySpectula : MonoBehaviour
 		   if(!MoludDone)
 			gesture.SetActive(false);
 			mobilePaintobj.enabled = true;
-			Singleton<SoundManager>.Instance.PlaySpectulaSound();
+			SoundManager.Instance.PlaySpectulaSound();
 			flour.PlayForward();
 			pressed = true;
 		} else {
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			if(!MoludDone)
 			gesture.SetActive(true);
 			flour.enabled =false;

@@ -26,7 +26,7 @@ public class ApplyWhisk : MonoBehaviour
 				// roughly 10 s, to pass 0.999.
 				InvokeRepeating ("StopWhisking", 0.01f, 0.01f);
 				isProgressBar = true;
-				Singleton<SoundManager>.Instance.PlayWhiskingSound();
+				SoundManager.Instance.PlayWhiskingSound();
 			}
 			pressed = true;
 		} else {
@@ -44,7 +44,7 @@ public class ApplyWhisk : MonoBehaviour
 			// Stops the repeating StopWhisking call before the object is deactivated.
 			CancelInvoke();
 			whiskDone = true;
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 EmitShineParticles.Instance.EmitTheParticles();
 			SendMessageUpwards("EnableNextItem","Next");
 			gameObject.SetActive (false);

@@ -6,9 +6,9 @@ public class BakedBarArrow : MonoBehaviour {
 	void Start () {
 
 		// Each arrival resets the state to not baked before the arrow passes any zone.
-		Singleton<GameManager>.Instance.notBaked = true;
-		Singleton<GameManager>.Instance.baked=false ;
-		Singleton<GameManager>.Instance.burned =false;
+		GameManager.Instance.notBaked = true;
+		GameManager.Instance.baked=false ;
+		GameManager.Instance.burned =false;
 
 	}
 	
@@ -25,23 +25,23 @@ public class BakedBarArrow : MonoBehaviour {
 		if(other.gameObject.tag =="NotBaked")
 		{
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
-			Singleton<GameManager>.Instance.notBaked = true;
-			Singleton<GameManager>.Instance.baked=false ;
-			Singleton<GameManager>.Instance.burned =false;
+			GameManager.Instance.notBaked = true;
+			GameManager.Instance.baked=false ;
+			GameManager.Instance.burned =false;
 		}
 		if(other.gameObject.tag =="Baked")
 		{
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
-			Singleton<GameManager>.Instance.notBaked = false;
-			Singleton<GameManager>.Instance.baked=true ;
-			Singleton<GameManager>.Instance.burned =false;
+			GameManager.Instance.notBaked = false;
+			GameManager.Instance.baked=true ;
+			GameManager.Instance.burned =false;
 		}
 		if(other.gameObject.tag =="Burned")
 		{
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
-			Singleton<GameManager>.Instance.notBaked = false;
-			Singleton<GameManager>.Instance.baked=false ;
-			Singleton<GameManager>.Instance.burned =true;
+			GameManager.Instance.notBaked = false;
+			GameManager.Instance.baked=false ;
+			GameManager.Instance.burned =true;
 		}
 			
 	}

@@ -23,14 +23,14 @@ public class Drinking : MonoBehaviour {
                 continueDrinking = true;
                 CancelInvoke("StartDrinking");
                 InvokeRepeating("StartDrinking", .001f, .001f);
-                Singleton<SoundManager>.Instance.PlayDrinkingSound();
+                SoundManager.Instance.PlayDrinkingSound();
             }
         }
         else
         {
             if (!toolDone)
             {
-                Singleton<SoundManager>.Instance.StopInGameLoop();
+                SoundManager.Instance.StopInGameLoop();
                 continueDrinking = false;
             }
         }
@@ -48,7 +48,7 @@ public class Drinking : MonoBehaviour {
             // zero.
             if (juice.fillAmount < .001f)
             {
-                Singleton<SoundManager>.Instance.StopInGameLoop();
+                SoundManager.Instance.StopInGameLoop();
                 CancelInvoke();
                 // Without the collider, NGUI sends no more presses.
                 gameObject.GetComponent<BoxCollider>().enabled = false;

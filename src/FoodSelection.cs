@@ -12,7 +12,7 @@ public class FoodSelection : BasePanel
 	void Start ()
 	{
 		UpdateUIChanges ();
-		Singleton<SoundManager>.Instance.PlayResturanBackgroundSound();
+		SoundManager.Instance.PlayResturanBackgroundSound();
 
 	}
 
@@ -25,9 +25,9 @@ public class FoodSelection : BasePanel
 	{
 		int i = 0;
 
-		foreach (string key in Singleton<GameManager>.Instance.foodDictionary.Keys) {
+		foreach (string key in GameManager.Instance.foodDictionary.Keys) {
 
-			if (!Singleton<GameManager> .Instance.foodDictionary [key].isLocked) {
+			if (!GameManager.Instance.foodDictionary [key].isLocked) {
 				gamesInGrid [i].transform.GetChild (0).gameObject.SetActive (false);
 			}	
 			i++;
@@ -40,12 +40,12 @@ public class FoodSelection : BasePanel
 	/// </summary>
 	public void cupcake ()
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.foodDictionary ["1"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		itemsToUnlock = GameManager.Instance.foodDictionary ["1"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			// The sound and sparkles start now, and the one-second delay in SwitchPanel lets them
 			// play before the screen changes.
 			EmitShineParticles.Instance.EmitTheParticles ();
@@ -53,9 +53,9 @@ public class FoodSelection : BasePanel
 		} else {
 			// Locked item: InAppPurchases receives the item, its name and its grid icon before the
 			// unlock popup is pushed.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [0];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [0];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 	
@@ -63,18 +63,18 @@ public class FoodSelection : BasePanel
 
 	public void steak ()
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.foodDictionary ["2"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		itemsToUnlock = GameManager.Instance.foodDictionary ["2"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.SelectionScene2));
 
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [1];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [1];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 
@@ -82,34 +82,34 @@ public class FoodSelection : BasePanel
 
 	public void pizza ()
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.foodDictionary ["3"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		itemsToUnlock = GameManager.Instance.foodDictionary ["3"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.SelectionScreen3));
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [2];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [2];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 	}
 
 	public void drinks ()
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.foodDictionary ["4"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		itemsToUnlock = GameManager.Instance.foodDictionary ["4"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.SelectionScene));
 		} else {
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [3];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [3];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 	}

@@ -13,7 +13,7 @@ public class GameSelection : BasePanel
 
 	void Start ()
 	{
-		Singleton<SoundManager>.Instance.PlayMenuBackgroundSound();
+		SoundManager.Instance.PlayMenuBackgroundSound();
 		// Logs a screen view for analytics.
 		GoogleAnalytics.LogScreenView("Game Selection Screen");
 		UpdateUIChanges ();
@@ -24,14 +24,14 @@ public class GameSelection : BasePanel
 		// A hint gesture is shown for the first unplayed game, checked in the order Cafe, Mall,
 		// Salon. The background tween target moves toward that tile. Once all are played, no hint
 		// shows.
-		if (!Singleton<GameManager>.Instance.Cafe_Played)
+		if (!GameManager.Instance.Cafe_Played)
 			gestures [0].SetActive (true);
 
-		else if (!Singleton<GameManager>.Instance.Mall_Played) {
+		else if (!GameManager.Instance.Mall_Played) {
 			BgTween.to.x = 0;
 			gestures [1].SetActive (true);
 
-		} else if (!Singleton<GameManager>.Instance.Salon_Played) {
+		} else if (!GameManager.Instance.Salon_Played) {
 			BgTween.to.x = -671;
 			gestures [2].SetActive (true);
 		}
@@ -45,9 +45,9 @@ public class GameSelection : BasePanel
 	{
 		int i = 0;
 
-		foreach (string key in Singleton<GameManager>.Instance.gamesDictionary.Keys) {
+		foreach (string key in GameManager.Instance.gamesDictionary.Keys) {
 
-			if (!Singleton<GameManager> .Instance.gamesDictionary [key].isLocked) {
+			if (!GameManager.Instance.gamesDictionary [key].isLocked) {
 				gamesInGrid [i].transform.GetChild (0).gameObject.SetActive (false);
 			}	
 			i++;
@@ -59,21 +59,21 @@ public class GameSelection : BasePanel
 
 		// The played flag is set before the lock check, so tapping a locked game still counts and
 		// clears its hint next time.
-		Singleton<GameManager>.Instance.Mall_Played = true;
-		itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary ["1"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		GameManager.Instance.Mall_Played = true;
+		itemsToUnlock = GameManager.Instance.gamesDictionary ["1"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.DressUp));
 		} else {
 			// This flag is set only on the locked path, before the unlock popup opens.
-			Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [0];
+			GameManager.Instance.onUnlockCharacterClicked = true;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [0];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 	
@@ -81,20 +81,20 @@ public class GameSelection : BasePanel
 
 	public void Resturan ()
 	{
-		Singleton<GameManager>.Instance.Cafe_Played = true;
-		itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary ["2"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		GameManager.Instance.Cafe_Played = true;
+		itemsToUnlock = GameManager.Instance.gamesDictionary ["2"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.FoodSelection));
 
 		} else {
-			Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [1];
+			GameManager.Instance.onUnlockCharacterClicked = true;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [1];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 
@@ -102,19 +102,19 @@ public class GameSelection : BasePanel
 
 	public void Salon ()
 	{
-		Singleton<GameManager>.Instance.Salon_Played = true;
-		itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary ["3"];
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		GameManager.Instance.Salon_Played = true;
+		itemsToUnlock = GameManager.Instance.gamesDictionary ["3"];
+		SoundManager.Instance.PlayButtonClickSound();
 
 		if (!itemsToUnlock.isLocked) {
-			Singleton<SoundManager>.Instance.PlaySelectionSound();
+			SoundManager.Instance.PlaySelectionSound();
 			EmitShineParticles.Instance.EmitTheParticles ();
 			StartCoroutine (SwitchPanel (GameNavigationController.GameState.petSpa));
 		} else {
-			Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons [2];
+			GameManager.Instance.onUnlockCharacterClicked = true;
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons [2];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 	}

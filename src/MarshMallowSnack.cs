@@ -121,7 +121,7 @@ public class MarshMallowSnack : MonoBehaviour
                 if (!tweenControl)
                 {
                     loopingParticle.SetActive(true);
-                    Singleton<SoundManager>.Instance.playInGameLoopSound(loopingClip);
+                    SoundManager.Instance.playInGameLoopSound(loopingClip);
                 }
                 else
                 {
@@ -155,7 +155,7 @@ public class MarshMallowSnack : MonoBehaviour
     void startParticl()
     {
         loopingParticle.SetActive(true);
-        Singleton<SoundManager>.Instance.playInGameLoopSound(loopingClip);
+        SoundManager.Instance.playInGameLoopSound(loopingClip);
     }
 
     /// <summary>
@@ -169,7 +169,7 @@ public class MarshMallowSnack : MonoBehaviour
             if (isLoopingParticle && onStayEmmit)
             {
                 loopingParticle.SetActive(false);
-                Singleton<SoundManager>.Instance.StopInGameLoop();
+                SoundManager.Instance.StopInGameLoop();
             }
 
             if (isRotate)
@@ -191,7 +191,7 @@ public class MarshMallowSnack : MonoBehaviour
         if (isLoopingParticle && !onStayEmmit)
         {
             loopingParticle.SetActive(true);
-            Singleton<SoundManager>.Instance.playInGameLoopSound(loopingClip);
+            SoundManager.Instance.playInGameLoopSound(loopingClip);
         }
 
         if (isChangeTexture)
@@ -207,7 +207,7 @@ public class MarshMallowSnack : MonoBehaviour
         if (isLoopingParticle && !onStayEmmit)
         {
             loopingParticle.SetActive(false);
-            Singleton<SoundManager>.Instance.StopInGameLoop();
+            SoundManager.Instance.StopInGameLoop();
         }
     }
 
@@ -250,7 +250,7 @@ public class MarshMallowSnack : MonoBehaviour
                         if (isLoopingParticle)
                         {
                             loopingParticle.SetActive(false);
-                            Singleton<SoundManager>.Instance.StopInGameLoop();
+                            SoundManager.Instance.StopInGameLoop();
                         }
                         if (endPosition)
                         {
@@ -292,7 +292,7 @@ public class MarshMallowSnack : MonoBehaviour
                         if (isLoopingParticle)
                         {
                             loopingParticle.SetActive(false);
-                            Singleton<SoundManager>.Instance.StopInGameLoop();
+                            SoundManager.Instance.StopInGameLoop();
                         }
                         if (endPosition)
                         {
@@ -327,7 +327,7 @@ public class MarshMallowSnack : MonoBehaviour
                     if (isLoopingParticle)
                     {
                         loopingParticle.SetActive(false);
-                        Singleton<SoundManager>.Instance.StopInGameLoop();
+                        SoundManager.Instance.StopInGameLoop();
                     }
                     if (endPosition)
                     {

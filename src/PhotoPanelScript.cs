@@ -14,7 +14,7 @@ public class PhotoPanelScript : MonoBehaviour {
 	// Use this for initialization
 
 	void Start () {
-		Singleton<SoundManager>.Instance.PlayFramSound ();
+		SoundManager.Instance.PlayFramSound ();
 		selectionLock.SetActive (false);
         AdvertisementManager.Instance.HideBannerAd();
         AdvertisementManager.Instance.ShowAd(eAdsLoop.GAMEOVER);
@@ -27,12 +27,12 @@ public class PhotoPanelScript : MonoBehaviour {
         isLocked = false;
         // lockIndex counts keys in dictionary enumeration order, so gamesInGridIcons must list
         // icons in that same order. Only the first locked game is taken.
-        foreach (string key in Singleton<GameManager>.Instance.gamesDictionary.Keys)
+        foreach (string key in GameManager.Instance.gamesDictionary.Keys)
         {
-            if (Singleton<GameManager>.Instance.gamesDictionary[key].isLocked)
+            if (GameManager.Instance.gamesDictionary[key].isLocked)
             {
                 selectionLock.SetActive(true);
-                itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary[key];
+                itemsToUnlock = GameManager.Instance.gamesDictionary[key];
                 lockIndex = count;
                 isLocked = true;
                 break;
@@ -42,16 +42,16 @@ public class PhotoPanelScript : MonoBehaviour {
     }
 
 	public void HomeButtonClick(){
-		Singleton<SoundManager>.Instance.StopInGameLoop ();
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.StopInGameLoop ();
+		SoundManager.Instance.PlayButtonClickSound ();
 		GameNavigationController.Instance.PopMenuToState (GameNavigationController.GameState.MainMenu);
 	}
 
     public void SharingButtonClick()
     {
        
-        Singleton<SoundManager>.Instance.PlayButtonClickSound();
-        Singleton<NativeShareTest>.Instance.OnShare();
+        SoundManager.Instance.PlayButtonClickSound();
+        NativeShareTest.Instance.OnShare();
 
         buttons.SetActive(false);
         logos.SetActive(true);
@@ -68,32 +68,32 @@ public class PhotoPanelScript : MonoBehaviour {
     }
 
     public void MoreButtonClick(){
-		Singleton<SoundManager>.Instance.StopInGameLoop ();
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<GameManager>.Instance.ShowMoreApps ();
+		SoundManager.Instance.StopInGameLoop ();
+		SoundManager.Instance.PlayButtonClickSound ();
+		GameManager.Instance.ShowMoreApps ();
 	}
 
 	public void NextToPlayAgain(){
 		// isLocked is only set in UpdateUIChanges; if that never ran, this always goes to game
 		// selection.
 		if (!isLocked) {
-			Singleton<SoundManager>.Instance.StopInGameLoop ();
-			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			SoundManager.Instance.StopInGameLoop ();
+			SoundManager.Instance.PlayButtonClickSound ();
 			GameNavigationController.Instance.PopMenuToState (GameNavigationController.GameState.GameSelection);
 		} else {
           
-            Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
-            Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-            Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+            GameManager.Instance.onUnlockCharacterClicked = true;
+            InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+            InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
             // lockIndex must be below gamesInGridIcons.Length or this throws.
-            Singleton<InAppPurchases>.Instance.itemToUnlockTexture = gamesInGridIcons[lockIndex];
+            InAppPurchases.Instance.itemToUnlockTexture = gamesInGridIcons[lockIndex];
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopup);
         }
 	}
 
     public void OnClickFeedBack()
     {
-        Singleton<SoundManager>.Instance.PlayButtonClickSound();
+        SoundManager.Instance.PlayButtonClickSound();
         GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.RateUsPanel);
     }
 }

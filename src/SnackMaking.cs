@@ -59,9 +59,9 @@ public class SnackMaking : BasePanel {
 
         // Solid and sticked both load from the marshmallowR folder, and melted loads from
         // marshmallowRM. A missing name loads null and leaves the texture empty.
-        marshmallowSolid.mainTexture = Resources.Load("marshmallowR/" + Singleton<GameManager>.Instance.bbqName) as Texture;
-        marshmallowMelted.mainTexture = Resources.Load("marshmallowRM/" + Singleton<GameManager>.Instance.bbqName) as Texture;
-        marshmallowSticked.mainTexture = Resources.Load("marshmallowR/" + Singleton<GameManager>.Instance.bbqName) as Texture;
+        marshmallowSolid.mainTexture = Resources.Load("marshmallowR/" + GameManager.Instance.bbqName) as Texture;
+        marshmallowMelted.mainTexture = Resources.Load("marshmallowRM/" + GameManager.Instance.bbqName) as Texture;
+        marshmallowSticked.mainTexture = Resources.Load("marshmallowR/" + GameManager.Instance.bbqName) as Texture;
 
 
         step = 1;
@@ -86,7 +86,7 @@ public class SnackMaking : BasePanel {
 					// The item named "0" is the clear button and is never looked up.
 					if (grid.GetChild (i).name != "0") {
 
-						if (!Singleton<GameManager>.Instance.biscuitsDictionary [grid.GetChild(i).name].isLocked) {
+						if (!GameManager.Instance.biscuitsDictionary [grid.GetChild(i).name].isLocked) {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (false);
 						} else {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (true);
@@ -97,7 +97,7 @@ public class SnackMaking : BasePanel {
 				if (view.name == "ChocolateView") {
 					if (grid.GetChild (i).name != "0") {
 
-						if (!Singleton<GameManager>.Instance.chocolatesDictionary [grid.GetChild(i).name].isLocked) {
+						if (!GameManager.Instance.chocolatesDictionary [grid.GetChild(i).name].isLocked) {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (false);
 						} else {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (true);
@@ -108,7 +108,7 @@ public class SnackMaking : BasePanel {
 				if (view.name == "IceCreamView") {
 					if(grid.GetChild(i).name != "0"){
 
-						if (!Singleton<GameManager>.Instance.iceCreamsDictionary [grid.GetChild(i).name].isLocked) {
+						if (!GameManager.Instance.iceCreamsDictionary [grid.GetChild(i).name].isLocked) {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (false);
 						} else {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (true);
@@ -119,7 +119,7 @@ public class SnackMaking : BasePanel {
 				if (view.name == "ChocoToppingView") {
 					if(grid.GetChild(i).name != "0"){
 						
-						if (!Singleton<GameManager>.Instance.chocolateToppingsDictionary [grid.GetChild(i).name].isLocked) {
+						if (!GameManager.Instance.chocolateToppingsDictionary [grid.GetChild(i).name].isLocked) {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (false);
 						} else {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (true);
@@ -130,7 +130,7 @@ public class SnackMaking : BasePanel {
 				if (view.name == "AdonView") {
 					if(grid.GetChild(i).name != "0"){
 
-						if (!Singleton<GameManager>.Instance.addonsDictionary [grid.GetChild(i).name].isLocked) {
+						if (!GameManager.Instance.addonsDictionary [grid.GetChild(i).name].isLocked) {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (false);
 						} else {
 							grid.GetChild (i).GetChild (0).gameObject.SetActive (true);
@@ -147,8 +147,8 @@ public class SnackMaking : BasePanel {
 		int counter = 0;
 		gameLock.SetActive (false);
 		gamelocked = false;
-		foreach (string game in Singleton<GameManager>.Instance.gamesDictionary.Keys) {
-			if (Singleton<GameManager>.Instance.gamesDictionary [game].isLocked) {
+		foreach (string game in GameManager.Instance.gamesDictionary.Keys) {
+			if (GameManager.Instance.gamesDictionary [game].isLocked) {
 				gameLock.SetActive (true);
 				gamelocked = true;
 				lockedIndex = counter;
@@ -168,14 +168,14 @@ public class SnackMaking : BasePanel {
 		if(obj.name == "0"){
 			Biscuit.mainTexture = Resources.Load("Biscuits/3") as Texture;
             Biscuit2.mainTexture = Resources.Load("Biscuits/3") as Texture;
-            Singleton<SoundManager>.Instance.PlaytrashSound();
+            SoundManager.Instance.PlaytrashSound();
         }
         else
         {
 
-            itemsToUnlock = Singleton<GameManager>.Instance.biscuitsDictionary[obj.name];
+            itemsToUnlock = GameManager.Instance.biscuitsDictionary[obj.name];
 
-			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			SoundManager.Instance.PlayButtonClickSound ();
 			if (!itemsToUnlock.isLocked) {
 				if (step == 1) {
 					nextStep ();
@@ -189,9 +189,9 @@ public class SnackMaking : BasePanel {
 			} else {
 				// The popup reads the item, its name and its preview texture from InAppPurchases,
 				// so all three must be set before the push.
-				Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-				Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+				InAppPurchases.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 
 			}
@@ -204,13 +204,13 @@ public class SnackMaking : BasePanel {
             // clear to no texture.
             chocolateSolid.mainTexture = Resources.Load("chocolateSolid/1") as Texture;
             chocolateMelted.mainTexture = Resources.Load("chocolateMelted/1") as Texture;
-            Singleton<SoundManager>.Instance.PlaytrashSound();
+            SoundManager.Instance.PlaytrashSound();
         }
         else
         {
-            itemsToUnlock = Singleton<GameManager>.Instance.chocolatesDictionary[obj.name];
+            itemsToUnlock = GameManager.Instance.chocolatesDictionary[obj.name];
 
-			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			SoundManager.Instance.PlayButtonClickSound ();
 			if (!itemsToUnlock.isLocked) {
 				// Going from step 2 to 3 activates stepElements[2].
 				if (step == 2) {
@@ -223,9 +223,9 @@ public class SnackMaking : BasePanel {
                 chocolateSolid.mainTexture = Resources.Load("chocolateSolid/" + selectedChocolate) as Texture;
                 chocolateMelted.mainTexture = Resources.Load ("chocolateMelted/" + selectedChocolate) as Texture;
 			} else {
-				Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-				Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+				InAppPurchases.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 
 			}
@@ -237,14 +237,14 @@ public class SnackMaking : BasePanel {
         if (obj.name == "0")
         {
             iceCream.mainTexture = null;
-            Singleton<SoundManager>.Instance.PlaytrashSound();
+            SoundManager.Instance.PlaytrashSound();
         }
         else
         {
 
-            itemsToUnlock = Singleton<GameManager>.Instance.iceCreamsDictionary[obj.name];
+            itemsToUnlock = GameManager.Instance.iceCreamsDictionary[obj.name];
 
-			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			SoundManager.Instance.PlayButtonClickSound ();
 			if (!itemsToUnlock.isLocked) {
 				// Ice cream only advances from 5 to 6, so step must already have been moved to 5
 				// by another nextStep call.
@@ -257,9 +257,9 @@ public class SnackMaking : BasePanel {
 				iceCream.gameObject.GetComponent<TweenScale> ().PlayForward ();
 				iceCream.mainTexture = Resources.Load ("IceCream/" + selectedIceCream) as Texture;
 			} else {
-				Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-				Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+				InAppPurchases.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 
 			}
@@ -272,14 +272,14 @@ public class SnackMaking : BasePanel {
         if (obj.name == "0")
         {
             chocoTopping.mainTexture = null;
-            Singleton<SoundManager>.Instance.PlaytrashSound();
+            SoundManager.Instance.PlaytrashSound();
         }
         else
         {
 
-            itemsToUnlock = Singleton<GameManager>.Instance.chocolateToppingsDictionary[obj.name];
+            itemsToUnlock = GameManager.Instance.chocolateToppingsDictionary[obj.name];
 
-			Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+			SoundManager.Instance.PlayButtonClickSound ();
 			if (!itemsToUnlock.isLocked) {
 				if (step == 6) {
 					nextStep ();
@@ -290,9 +290,9 @@ public class SnackMaking : BasePanel {
 				chocoTopping.gameObject.GetComponent<TweenScale> ().PlayForward ();
 				chocoTopping.mainTexture = Resources.Load ("ChocoTopping/" + selectedTopping) as Texture;
 			} else {
-				Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-				Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+				InAppPurchases.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 
 			}
@@ -305,15 +305,15 @@ public class SnackMaking : BasePanel {
        if (obj.name == "0")
         {
             addOn.mainTexture = null;
-            Singleton<SoundManager>.Instance.PlaytrashSound();
+            SoundManager.Instance.PlaytrashSound();
         }
         else
         {
 
-            itemsToUnlock = Singleton<GameManager>.Instance.addonsDictionary[obj.name];
+            itemsToUnlock = GameManager.Instance.addonsDictionary[obj.name];
             
 
-            Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+            SoundManager.Instance.PlayButtonClickSound ();
 
 			if(!itemsToUnlock.isLocked) {
 
@@ -326,9 +326,9 @@ public class SnackMaking : BasePanel {
 				addOn.gameObject.GetComponent<TweenScale> ().PlayForward ();
 				addOn.mainTexture = Resources.Load ("AddOn/" + selectedAddOn) as Texture;
 			} else {
-				Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-				Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+				InAppPurchases.Instance.itemToUnlockTexture = obj.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 
 			}
@@ -343,7 +343,7 @@ public class SnackMaking : BasePanel {
 			stepElements [0].transform.GetChild (0).gameObject.SetActive(false);
 		}
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (!viewsBg.activeInHierarchy) {
 			viewsBg.SetActive (true);
@@ -363,7 +363,7 @@ public class SnackMaking : BasePanel {
 			stepElements [1].transform.GetChild (0).gameObject.SetActive(false);
 		}
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (!viewsBg.activeInHierarchy) {
 			viewsBg.SetActive (true);
@@ -384,7 +384,7 @@ public class SnackMaking : BasePanel {
 			stepElements [4].transform.GetChild (0).gameObject.SetActive(false);
 		}
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (!viewsBg.activeInHierarchy) {
 			viewsBg.SetActive (true);
@@ -405,7 +405,7 @@ public class SnackMaking : BasePanel {
 			stepElements [5].transform.GetChild (0).gameObject.SetActive(false);
 		}
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (!viewsBg.activeInHierarchy) {
 			viewsBg.SetActive (true);
@@ -426,7 +426,7 @@ public class SnackMaking : BasePanel {
 			stepElements [6].transform.GetChild (0).gameObject.SetActive(false);
 		}
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (!viewsBg.activeInHierarchy) {
 			viewsBg.SetActive (true);
@@ -450,8 +450,8 @@ public class SnackMaking : BasePanel {
 		AdvertisementManager.Instance.HideBannerAd ();
 
 		EmitShineParticles.Instance.EmitTheParticles ();
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<SoundManager>.Instance.PlayFramSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayFramSound ();
 		foreach(GameObject obj in objsTobeOn){
 			obj.SetActive (true);
 		}
@@ -462,14 +462,14 @@ public class SnackMaking : BasePanel {
 	}
 
 	public void onHomeClicked(){
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 		GameNavigationController.Instance.PopMenuToState (GameNavigationController.GameState.MainMenu);
 	}
 
 	public void SharingClicked(){
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<NativeShareTest>.Instance.OnShare ();
+		SoundManager.Instance.PlayButtonClickSound ();
+		NativeShareTest.Instance.OnShare ();
 		buttons.SetActive (false);
 		logos.SetActive (true);
 		// Invoke finds the method by name, so renaming OnButtonEnable quietly stops the buttons
@@ -484,7 +484,7 @@ public class SnackMaking : BasePanel {
 
 	public void onPlayAgain(){
 
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 
 
 		// gamelocked holds the state from the last UpdateUIChanges (at Start or after an unlock), not a fresh check.
@@ -494,18 +494,18 @@ public class SnackMaking : BasePanel {
 
 			// This takes the first locked game in the same key order used for lockedIndex, so the
 			// name and the texture refer to the same game.
-			foreach (string game in Singleton<GameManager>.Instance.gamesDictionary.Keys) {
-				if (Singleton<GameManager>.Instance.gamesDictionary [game].isLocked) {
-					itemsToUnlock = Singleton<GameManager>.Instance.gamesDictionary [game];
+			foreach (string game in GameManager.Instance.gamesDictionary.Keys) {
+				if (GameManager.Instance.gamesDictionary [game].isLocked) {
+					itemsToUnlock = GameManager.Instance.gamesDictionary [game];
 					break;
 				}
 			}
 
-			Singleton<GameManager>.Instance.onUnlockCharacterClicked = true;
+			GameManager.Instance.onUnlockCharacterClicked = true;
 
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = games[lockedIndex];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			InAppPurchases.Instance.itemToUnlockTexture = games[lockedIndex];
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		
 		}

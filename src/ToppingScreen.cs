@@ -32,31 +32,31 @@ public class ToppingScreen : BasePanel {
 
 		// Cheese offset depends on the character's base shape; any other characterNumber keeps the
 		// position set in the scene.
-		if (Singleton<GameManager>.Instance.characterNumber == 0 ) 
+		if (GameManager.Instance.characterNumber == 0 ) 
 			cheese.transform.localPosition = new Vector3 (0f, 10f, 0f);
-		else if (Singleton<GameManager>.Instance.characterNumber == 1 ) 
+		else if (GameManager.Instance.characterNumber == 1 ) 
 		{	
 			cheese.transform.localPosition = new Vector3 (14f, 63f, 0f);
 		}
-		else if (Singleton<GameManager>.Instance.characterNumber == 2 ) 
+		else if (GameManager.Instance.characterNumber == 2 ) 
 		{	
 			cheese.transform.localPosition = new Vector3 (0f, 21f, 0f);
 		}
-		else if (Singleton<GameManager>.Instance.characterNumber == 3 ) 
+		else if (GameManager.Instance.characterNumber == 3 ) 
 		{	
 			cheese.transform.localPosition = new Vector3 (0f, 8f, 0f);
 		}
 
 		// Every texture path is keyed by characterNumber, so each character needs its own folder
 		// under Topping and SauceItems.
-		pizzaBase.mainTexture = Resources.Load<Texture> ("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/base");
+		pizzaBase.mainTexture = Resources.Load<Texture> ("Topping/"+ GameManager.Instance.characterNumber + "/base");
 		pizzaBase.MakePixelPerfect ();
 
 		// sauceName is chosen earlier and only read here; a missing file yields a null texture.
-		pizzaSauce.mainTexture =Resources.Load<Texture> ("SauceItems/"+ Singleton<GameManager>.Instance.characterNumber + "/" + Singleton<GameManager>.Instance.sauceName);
+		pizzaSauce.mainTexture =Resources.Load<Texture> ("SauceItems/"+ GameManager.Instance.characterNumber + "/" + GameManager.Instance.sauceName);
 		pizzaSauce.MakePixelPerfect ();
 
-		cheese.mainTexture = Resources.Load<Texture> ("SauceItems/"+ Singleton<GameManager>.Instance.characterNumber + "/cheese");
+		cheese.mainTexture = Resources.Load<Texture> ("SauceItems/"+ GameManager.Instance.characterNumber + "/cheese");
 		cheese.MakePixelPerfect ();
 
 		// Each visit to this screen starts every topping cycle over at look 0.
@@ -71,15 +71,15 @@ public class ToppingScreen : BasePanel {
 		meatNumber = 0;
 
 		//set to null after each round
-		Singleton<GameManager>.Instance.capsicumName = null;
+		GameManager.Instance.capsicumName = null;
 		// Clearing the names means a topping that was not tapped this round stays null, which
 		// later screens can treat as absent.
-		Singleton<GameManager>.Instance.tomatoName = null;;
-		Singleton<GameManager>.Instance.mushroomsName = null;;
-		Singleton<GameManager>.Instance.olivesName = null;;
-		Singleton<GameManager>.Instance.cornName = null;;
-		Singleton<GameManager>.Instance.pineapleName = null;;
-		Singleton<GameManager>.Instance.meatName = null;;
+		GameManager.Instance.tomatoName = null;
+		GameManager.Instance.mushroomsName = null;
+		GameManager.Instance.olivesName = null;
+		GameManager.Instance.cornName = null;
+		GameManager.Instance.pineapleName = null;
+		GameManager.Instance.meatName = null;
 
 		// Runs last so the lock icons reflect unlock state after the rest of the screen is set up.
 		InitializeCategoriesArray ();
@@ -93,9 +93,9 @@ public class ToppingScreen : BasePanel {
 		int i = 0;
 		// Only hides lock icons, never shows them again, so an item that becomes locked again
 		// keeps no icon until the scene reloads.
-		foreach (string key in Singleton<GameManager>.Instance.categoriesList.Keys) 
+		foreach (string key in GameManager.Instance.categoriesList.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.categoriesList[key].isLocked) 
+			if (!GameManager.Instance.categoriesList[key].isLocked) 
 			{
 				// Assumes the key order of categoriesList matches the order of the categories
 				// array; the i-th key drives the i-th category's lock icon, child 0.
@@ -109,28 +109,28 @@ public class ToppingScreen : BasePanel {
 	#region Toppings Buttons
 	public void OnCapsicumButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
 		// Keys "0" to "6" map to capsicum, tomatoes, mushrooms, olives, corn, pineapple and meat;
 		// they must line up with the category order used by InitializeCategoriesArray.
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["0"];
+		itemToUnlock = GameManager.Instance.categoriesList["0"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Capsicum";
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Capsicum";
 			// The popup previews look 0 of the locked topping for the current character.
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/capsicum/0");
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/capsicum/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			capsicum.gameObject.SetActive (true);
-			capsicum.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/capsicum/" + capsicumNumber);
+			capsicum.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/capsicum/" + capsicumNumber);
 			capsicum.MakePixelPerfect();
 			// Stores the index actually shown, taken before the increment, so the saved look
 			// matches what the player sees.
-			Singleton<GameManager>.Instance.capsicumName = capsicumNumber.ToString();
+			GameManager.Instance.capsicumName = capsicumNumber.ToString();
 
 			//animate
 			capsicum.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -148,23 +148,23 @@ public class ToppingScreen : BasePanel {
 
 	public void OnTomatoButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["1"];
+		itemToUnlock = GameManager.Instance.categoriesList["1"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Tomatoes";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/tomatoes/0");
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Tomatoes";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/tomatoes/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			tomatoes.gameObject.SetActive (true);
-			tomatoes.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/tomatoes/" + tomatoesNumber);
+			tomatoes.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/tomatoes/" + tomatoesNumber);
 			tomatoes.MakePixelPerfect();
-			Singleton<GameManager>.Instance.tomatoName = tomatoesNumber.ToString();
+			GameManager.Instance.tomatoName = tomatoesNumber.ToString();
 
 			//animate
 			tomatoes.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -180,26 +180,26 @@ public class ToppingScreen : BasePanel {
 
 	public void OnMushroomsButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["2"];
+		itemToUnlock = GameManager.Instance.categoriesList["2"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Mashrooms";
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Mashrooms";
 			// The resource folder is spelled "Mashrooms", so it must match the asset folder name
 			// exactly, unlike the field name.
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/Mashrooms/0");
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/Mashrooms/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			mushroom.gameObject.SetActive (true);
-			Debug.Log("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/Mashrooms/" + mushroomNumber);
-			mushroom.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/Mashrooms/" + mushroomNumber);
+			Debug.Log("Topping/"+ GameManager.Instance.characterNumber + "/Mashrooms/" + mushroomNumber);
+			mushroom.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/Mashrooms/" + mushroomNumber);
 			mushroom.MakePixelPerfect();
-			Singleton<GameManager>.Instance.mushroomsName = mushroomNumber.ToString();
+			GameManager.Instance.mushroomsName = mushroomNumber.ToString();
 
 			//animate
 			mushroom.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -215,23 +215,23 @@ public class ToppingScreen : BasePanel {
 
 	public void OnOlivesButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["3"];
+		itemToUnlock = GameManager.Instance.categoriesList["3"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Olives";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/olives/0");
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Olives";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/olives/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			olives.gameObject.SetActive (true);
-			olives.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/olives/" + olivesNumber);
+			olives.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/olives/" + olivesNumber);
 			olives.MakePixelPerfect();
-			Singleton<GameManager>.Instance.olivesName = olivesNumber.ToString();
+			GameManager.Instance.olivesName = olivesNumber.ToString();
 
 			//animate
 			olives.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -247,23 +247,23 @@ public class ToppingScreen : BasePanel {
 
 	public void OnCornButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["4"];
+		itemToUnlock = GameManager.Instance.categoriesList["4"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Corns";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/corn/0");
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Corns";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/corn/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			corn.gameObject.SetActive (true);
-			corn.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/corn/" + cornNumber);
+			corn.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/corn/" + cornNumber);
 			corn.MakePixelPerfect();
-			Singleton<GameManager>.Instance.cornName = cornNumber.ToString();
+			GameManager.Instance.cornName = cornNumber.ToString();
 
 			//animate
 			corn.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -279,23 +279,23 @@ public class ToppingScreen : BasePanel {
 
 	public void OnPineapleButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["5"];
+		itemToUnlock = GameManager.Instance.categoriesList["5"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Pineapple";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/pineapple/0");
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Pineapple";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/pineapple/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			pineapple.gameObject.SetActive (true);
-			pineapple.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/pineapple/" + pineappleNumber);
+			pineapple.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/pineapple/" + pineappleNumber);
 			pineapple.MakePixelPerfect();
-			Singleton<GameManager>.Instance.pineapleName = pineappleNumber.ToString();
+			GameManager.Instance.pineapleName = pineappleNumber.ToString();
 
 			//animate
 			pineapple.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -311,23 +311,23 @@ public class ToppingScreen : BasePanel {
 
 	public void OnMeatButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 
-		itemToUnlock = Singleton<GameManager>.Instance.categoriesList["6"];
+		itemToUnlock = GameManager.Instance.categoriesList["6"];
 
 		if (itemToUnlock.isLocked)
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Meat";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/meat/0");
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Meat";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/meat/0");
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		else
 		{
 			meat.gameObject.SetActive (true);
-			meat.mainTexture = Resources.Load<Texture>("Topping/"+ Singleton<GameManager>.Instance.characterNumber + "/meat/"  + meatNumber);
+			meat.mainTexture = Resources.Load<Texture>("Topping/"+ GameManager.Instance.characterNumber + "/meat/"  + meatNumber);
 			meat.MakePixelPerfect();
-			Singleton<GameManager>.Instance.meatName = meatNumber.ToString();
+			GameManager.Instance.meatName = meatNumber.ToString();
 
 			//animate
 			meat.gameObject.GetComponent<TweenScale>().ResetToBeginning();
@@ -354,7 +354,7 @@ public class ToppingScreen : BasePanel {
 
 	public void OnNextButton()
 	{
-		Singleton<SoundManager>.Instance.PlayButton1ClickSound();
+		SoundManager.Instance.PlayButton1ClickSound();
 		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.CookingScreen);
 	}
 

@@ -8,18 +8,18 @@ public class WatchVideoPopup : BasePanel
 	// Use this for initialization
 	void Start () 
 	{
-		itemToUnlockTexture.mainTexture = Singleton<InAppPurchases>.Instance.itemToUnlockTexture;
-		itemToUnloclText.text = Singleton<InAppPurchases>.Instance.itemToUnlockText;
+		itemToUnlockTexture.mainTexture = InAppPurchases.Instance.itemToUnlockTexture;
+		itemToUnloclText.text = InAppPurchases.Instance.itemToUnlockText;
 
 		// Native size first, so smaller images under 90 pixels keep their natural size.
 		itemToUnlockTexture.MakePixelPerfect ();
 
 		// Caps the longer side of the preview at 90 pixels while keeping the aspect ratio; for
 		// example 60 by 120 becomes 45 by 90.
-		if (Singleton<InAppPurchases>.Instance.itemToUnlockTexture.height > Singleton<InAppPurchases>.Instance.itemToUnlockTexture.width) 
+		if (InAppPurchases.Instance.itemToUnlockTexture.height > InAppPurchases.Instance.itemToUnlockTexture.width) 
 		{
 			//make height 90
-			if (Singleton<InAppPurchases>.Instance.itemToUnlockTexture.height > 90)
+			if (InAppPurchases.Instance.itemToUnlockTexture.height > 90)
 			{
 				// The aspect source must be set before the height so NGUI derives the width from
 				// it.
@@ -30,7 +30,7 @@ public class WatchVideoPopup : BasePanel
 		else
 		{
 			//make width 90
-			if (Singleton<InAppPurchases>.Instance.itemToUnlockTexture.width > 90)
+			if (InAppPurchases.Instance.itemToUnlockTexture.width > 90)
 			{
 				itemToUnlockTexture.keepAspectRatio = UIWidget.AspectRatioSource.BasedOnWidth;
 				itemToUnlockTexture.width = 90;
@@ -40,7 +40,7 @@ public class WatchVideoPopup : BasePanel
 
 	public void OnWatchVideoButtonClicked()
 	{
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 		// The popup is popped before the ad starts so it is not left on the stack under the ad.
 		GameNavigationController.Instance.PopMenu ();
 		AdvertisementManager.Instance.ShowAd(eAdsLoop.INCENTIVIZED);
@@ -48,7 +48,7 @@ public class WatchVideoPopup : BasePanel
 
 	public void OnStoreButtonClicked()
 	{
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 		GameNavigationController.Instance.PopMenu ();
 		// Pop then push swaps this popup for the store instead of stacking the store above it.
 		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.Store);
@@ -56,19 +56,19 @@ public class WatchVideoPopup : BasePanel
 
 	public void OnUnlockEverythingClicked()
 	{
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		SoundManager.Instance.PlayButtonClickSound();
 
 		GameNavigationController.Instance.PopMenu ();
-		Singleton<InAppPurchases>.Instance.purchaseEverything ();
+		InAppPurchases.Instance.purchaseEverything ();
 	}
 
 	public void OnCancelButtonClicked()
 	{
 		// Cancel ends any pending character-unlock flow so later taps do not act on it.
-		if (Singleton<GameManager>.Instance.onUnlockCharacterClicked)
-			Singleton<GameManager>.Instance.onUnlockCharacterClicked = false;
+		if (GameManager.Instance.onUnlockCharacterClicked)
+			GameManager.Instance.onUnlockCharacterClicked = false;
 		
-		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
+		SoundManager.Instance.PlayButtonClickSound ();
 		// Notifies every listening object that the surprise-box toggle should react to the cancel.
 		NGUITools.Broadcast("ToggleSurprizeBoxClicked");
 		GameNavigationController.Instance.PopMenu ();

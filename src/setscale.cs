@@ -17,13 +17,13 @@ public class setscale : MonoBehaviour {
 	/// unchanged. This runs only from Start unless called again.
 	/// </summary>
 	public void setS() {
-		if (Singleton<GameManager>.Instance.characterNumber == 0) {
+		if (GameManager.Instance.characterNumber == 0) {
 			transform.localScale = new Vector3 (594,590,1);
-		} else if (Singleton<GameManager>.Instance.characterNumber == 1) {
+		} else if (GameManager.Instance.characterNumber == 1) {
 			transform.localScale = new Vector3 (652,552,1);
-		} else if (Singleton<GameManager>.Instance.characterNumber == 2) {
+		} else if (GameManager.Instance.characterNumber == 2) {
 			transform.localScale = new Vector3 (554,556,1);
-		} else if (Singleton<GameManager>.Instance.characterNumber == 3) {
+		} else if (GameManager.Instance.characterNumber == 3) {
 			transform.localScale = new Vector3 (530,530,1);
 		}
 	}
