@@ -357,7 +357,7 @@ public class AddOnsPanel : BasePanel {
 			// popup is pushed, so the watch-video popup knows what it is unlocking.
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Candy";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Candies" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Candies" + "/" + ItemNAme);
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		
@@ -431,7 +431,7 @@ public class AddOnsPanel : BasePanel {
 
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Fruit";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Fruits" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Fruits" + "/" + ItemNAme);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -469,7 +469,7 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Plate";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Plates" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Plates" + "/" + ItemNAme);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -520,7 +520,7 @@ public class AddOnsPanel : BasePanel {
 			
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Cream";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Cream" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Cream" + "/" + ItemNAme);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -600,7 +600,7 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Sprinkle";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Sprinkles" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Sprinkles" + "/" + ItemNAme);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -682,7 +682,7 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Chocolate";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> (("Chocolate" + "/" + ItemNAme)) as Texture;
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Chocolate" + "/" + ItemNAme);
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		

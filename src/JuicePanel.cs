@@ -6,7 +6,7 @@ public class JuicePanel : BasePanel {
     public GameObject[] fruit;
     public TweenColor milkAnimation;
     public TweenColor milk;
-    public UnityEngine.Color[] fruitColors;
+    public Color[] fruitColors;
     public GameObject juicerbutton;
     public GameObject juicerbuttonGesture;
     public GameObject nextButton;

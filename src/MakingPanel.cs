@@ -5,7 +5,7 @@ public class MakingPanel : BasePanel {
     public GameObject[] ScreenItems;
     public GameObject nextButton;
     public GameObject flavourBottle;
-    public UnityEngine.Color[] FlavourColors;
+    public Color[] FlavourColors;
     public UITexture flavourINBowl;
 
     void Start()

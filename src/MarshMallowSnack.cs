@@ -147,7 +147,7 @@ public class MarshMallowSnack : MonoBehaviour
                 // the controller back on, once.
                 GetComponent<UIDragObject>().enabled = false;
                 GetComponent<ToolController>().enabled = false;
-                TweenPosition.Begin(gameObject, 0.5f, new Vector3(tweenPos.x, tweenPos.y, tweenPos.z), false);
+                TweenPosition.Begin(gameObject, 0.5f, tweenPos, false);
             }
         }
     }
@@ -255,7 +255,7 @@ public class MarshMallowSnack : MonoBehaviour
                         if (endPosition)
                         {
                             GetComponent<UIDragObject>().enabled = false;
-                            transform.localPosition = new Vector3(endPos.x,endPos.y,endPos.z);
+                            transform.localPosition = endPos;
                         }
                         else
                         {
@@ -297,7 +297,7 @@ public class MarshMallowSnack : MonoBehaviour
                         if (endPosition)
                         {
                             GetComponent<UIDragObject>().enabled = false;
-                            transform.localPosition = new Vector3(endPos.x, endPos.y, endPos.z);
+                            transform.localPosition = endPos;
                         }
                         else
                         {
@@ -332,7 +332,7 @@ public class MarshMallowSnack : MonoBehaviour
                     if (endPosition)
                     {
                         GetComponent<UIDragObject>().enabled = false;
-                        transform.localPosition = new Vector3(endPos.x, endPos.y, endPos.z);
+                        transform.localPosition = endPos;
                     }
                     else
                     {

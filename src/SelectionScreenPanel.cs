@@ -60,9 +60,7 @@ public class SelectionScreenPanel : BasePanel
 			//start emitting the stars
 			EmitShineParticles.Instance.EmitTheParticles ();
 			
-			int charNumber = int.Parse (characterName.name);
-			
-			GameManager.Instance.fruitNumber = charNumber;
+			GameManager.Instance.fruitNumber = int.Parse (characterName.name);
 			arrowPanel.SetActive(false);
 			
 			// The 1.5 second delay lets the star particles play before the cutting screen is

@@ -74,9 +74,7 @@ public class SelectionScreenPanel3 : BasePanel
 						//start emitting the stars
 						EmitSlectionParticle.Instance.EmitTheParticles ();
 
-						int charNumber = int.Parse (characterName.name);
-
-						GameManager.Instance.characterNumber = charNumber;
+						GameManager.Instance.characterNumber = int.Parse (characterName.name);
 				
 						//switch panel
 						Invoke ("SwitchPanel", 1.5f);

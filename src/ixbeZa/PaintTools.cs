@@ -25,18 +25,18 @@ namespace ixbeZa
 			if( from < to )
 			{
 				if( value < from )
-					return (byte)0;
+					return 0;
 				if( value > to )
-					return (byte)255;
+					return 255;
 				return (byte)( (value - from) * 255 / (to - from) ); // normal
 			}
 			
 			if( from <= to )
-				return (byte)0;
+				return 0;
 			if( value < to )
-				return (byte)255;
+				return 255;
 			if( value > from )
-				return (byte)0;
+				return 0;
 			return  (byte)( 255 - (value - to) * 255 / (from - to) ); // reverse
 			
 		}
