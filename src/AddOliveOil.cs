@@ -8,13 +8,13 @@ public class AddOliveOil : MonoBehaviour {
 
 	public GameObject gesture;
 	bool pressed;
-	bool saltDone;
+	bool oilDone;
 	public GameObject particle;
 	public TweenScale saltInBowl;
 	public UITexture oil;
 	// Use this for initialization
 	void Start () {
-		saltDone = false;
+		oilDone = false;
 		Invoke("ActiveToolController",1);
 
 	}
@@ -23,7 +23,7 @@ public class AddOliveOil : MonoBehaviour {
 	{
 		if(isPressed)
 		{
-			if(!saltDone)
+			if(!oilDone)
 			{
 				gesture.SetActive(false);
 			}
@@ -31,7 +31,7 @@ public class AddOliveOil : MonoBehaviour {
 		}
 		else
 		{
-			if(!saltDone)
+			if(!oilDone)
 			{
 				gesture.SetActive(true);
 			}
@@ -43,7 +43,7 @@ public class AddOliveOil : MonoBehaviour {
 		if(other.gameObject.tag == "DoughMakingBowl")
 		{ 
 			gesture.SetActive(false);
-			saltDone = true;
+			oilDone = true;
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			gameObject.GetComponent<UIDragObject>().enabled = false;
 			gameObject.GetComponent<ToolController3>().enabled = false;

@@ -144,7 +144,7 @@ public class AddOnsPanel : BasePanel {
 
 	public void InitializeCandiesArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		// This assumes the dictionary's key order matches the order of candiesInGrid. The nth key
 		// controls the nth grid slot, and there must be at least as many grid entries as keys. A
 		// grid item's first child is hidden only when the item is unlocked. Locked items keep it,
@@ -153,11 +153,11 @@ public class AddOnsPanel : BasePanel {
 		{
 			if(GameManager.Instance.candyDictionary[key].isLocked==false)
 			{
-				candiesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				candiesInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 				
 			}
 			
-			count1++;
+			i++;
 		}
 	}
 	/// <summary>
@@ -166,15 +166,15 @@ public class AddOnsPanel : BasePanel {
 
 	public void InitializeFruitsArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		foreach(string key in GameManager.Instance.fruitDictionary.Keys)
 		{
 			if(GameManager.Instance.fruitDictionary[key].isLocked==false)
 			{
-				fruitsInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				fruitsInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 			
-			count1++;
+			i++;
 		}
 	}
 	/// <summary>
@@ -183,15 +183,15 @@ public class AddOnsPanel : BasePanel {
 	
 	public void InitializePlatesArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		foreach(string key in GameManager.Instance.platesDictionary.Keys)
 		{
 			if(GameManager.Instance.platesDictionary[key].isLocked==false)
 			{
-				platesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				platesInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			count1++;
+			i++;
 		}
 	}
 
@@ -201,15 +201,15 @@ public class AddOnsPanel : BasePanel {
 
 	public void InitializeCreamArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		foreach(string key in GameManager.Instance.creamDictionary.Keys)
 		{
 			if(GameManager.Instance.creamDictionary[key].isLocked==false)
 			{
-				creamInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				creamInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 			
-			count1++;
+			i++;
 		}
 	}
 
@@ -219,15 +219,15 @@ public class AddOnsPanel : BasePanel {
 
 	public void InitializeSprinklesArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		foreach(string key in GameManager.Instance.sprinkleDictionary.Keys)
 		{
 			if(GameManager.Instance.sprinkleDictionary[key].isLocked==false)
 			{
-				sprinkleInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				sprinkleInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 			
-			count1++;
+			i++;
 		}
 	}
 
@@ -237,15 +237,15 @@ public class AddOnsPanel : BasePanel {
 
 	public void InitializeChocolateArray()
 	{
-		int count1 = 0;
+		int i = 0;
 		foreach(string key in GameManager.Instance.chocolatesDictionary2.Keys)
 		{
 			if(GameManager.Instance.chocolatesDictionary2[key].isLocked==false)
 			{
-				chocolatesInGrid[count1].transform.GetChild(0).gameObject.SetActive(false);
+				chocolatesInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 			
-			count1++;
+			i++;
 		}
 	}
 
@@ -280,14 +280,14 @@ public class AddOnsPanel : BasePanel {
 	/// <summary>
 	/// /////////////Candy Functions////////////////////////
 	/// </summary>
-	/// <param name="ItemNAme">Item NA me.</param>
-	public void CandyItemsClick(string ItemNAme)
+	/// <param name="itemName">The item's name, or "bin".</param>
+	public void CandyItemsClick(string itemName)
 	{
 		// "bin" is not a dictionary key, so the lookup is skipped for it to avoid a
 		// KeyNotFoundException. Any other name must exist in candyDictionary.
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.candyDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.candyDictionary[itemName];
 		}
 		
 
@@ -296,7 +296,7 @@ public class AddOnsPanel : BasePanel {
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			// Destroy only takes effect at the end of the frame, so childCount and the child
@@ -310,7 +310,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (GameManager.Instance.candyDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.candyDictionary[itemName].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			SoundManager.Instance.PlayButton2ClickSound ();
 			// Each container holds at most 10 toppings. Once that is reached, a new pick
@@ -320,7 +320,7 @@ public class AddOnsPanel : BasePanel {
 				CandyCreated = NGUITools.AddChild (candyContainerParent.gameObject, candy);
 
 				CandyCreated.SetActive (true);
-				CandyCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Candies" + "/" + ItemNAme)) as Texture;
+				CandyCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Candies" + "/" + itemName)) as Texture;
 				CandyCreated.GetComponent<UITexture> ().MakePixelPerfect ();
 				// depthControler is shared by candy, fruit, sprinkle and chocolate. Every new
 				// topping gets a depth one higher than the previous one of any kind, so the newest
@@ -339,7 +339,7 @@ public class AddOnsPanel : BasePanel {
 			
 
 
-				candyContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Candies" + "/" + ItemNAme)) as Texture;
+				candyContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Candies" + "/" + itemName)) as Texture;
 				candyContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().MakePixelPerfect ();
 
 				GameManager.Instance.currentlyClickedGem = candyContainerParent.transform.GetChild (9).gameObject;
@@ -357,7 +357,7 @@ public class AddOnsPanel : BasePanel {
 			// popup is pushed, so the watch-video popup knows what it is unlocking.
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Candy";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Candies" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Candies" + "/" + itemName);
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		
@@ -366,12 +366,12 @@ public class AddOnsPanel : BasePanel {
 	/// <summary>
 	/// /////////////Fruit Functions////////////////////////
 	/// </summary>
-	/// <param name="ItemNAme">Item NA me.</param>
-	public void FruitsItemsClick(string ItemNAme)
+	/// <param name="itemName">The item's name, or "bin".</param>
+	public void FruitsItemsClick(string itemName)
 	{
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.fruitDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.fruitDictionary[itemName];
 		}
 		
 
@@ -380,7 +380,7 @@ public class AddOnsPanel : BasePanel {
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			for(int i=0;i<fruitContainerParent.transform.childCount;i++)
@@ -392,14 +392,14 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (GameManager.Instance.fruitDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.fruitDictionary[itemName].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			if (fruitContainerParent.transform.childCount < 10) {
 
 				FruitCreated = NGUITools.AddChild (fruitContainerParent.gameObject, candy);
 
 				FruitCreated.SetActive (true);
-				FruitCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Fruits" + "/" + ItemNAme)) as Texture;
+				FruitCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Fruits" + "/" + itemName)) as Texture;
 				FruitCreated.GetComponent<UITexture> ().MakePixelPerfect ();
 				FruitCreated.GetComponent<UITexture> ().depth = depthControler + 1;
 				depthControler = FruitCreated.GetComponent<UITexture> ().depth;
@@ -414,7 +414,7 @@ public class AddOnsPanel : BasePanel {
 			
 
 
-				fruitContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Fruits" + "/" + ItemNAme)) as Texture;
+				fruitContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Fruits" + "/" + itemName)) as Texture;
 				fruitContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().MakePixelPerfect ();
 
 				GameManager.Instance.currentlyClickedGem = fruitContainerParent.transform.GetChild (9).gameObject;
@@ -431,7 +431,7 @@ public class AddOnsPanel : BasePanel {
 
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Fruit";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Fruits" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Fruits" + "/" + itemName);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -440,11 +440,11 @@ public class AddOnsPanel : BasePanel {
 
 
 
-	public void PlatesItemsClick(string ItemNAme)
+	public void PlatesItemsClick(string itemName)
 	{
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.platesDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.platesDictionary[itemName];
 		}
 		// Plates and creams replace a single texture rather than adding movable pieces, so the
 		// panning controls are hidden.
@@ -454,22 +454,22 @@ public class AddOnsPanel : BasePanel {
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			// Binning clears the stored plate name and the texture, so no plate is passed on.
 			GameManager.Instance.plateName=null;
 			plate.mainTexture= null;
-		} else if (GameManager.Instance.platesDictionary[ItemNAme].isLocked == false) {
+		} else if (GameManager.Instance.platesDictionary[itemName].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
-			GameManager.Instance.plateName = ItemNAme;
+			GameManager.Instance.plateName = itemName;
 			Debug.Log ("plate");
-			plate.mainTexture = Resources.Load (("Plates" + "/" + ItemNAme)) as Texture;
+			plate.mainTexture = Resources.Load (("Plates" + "/" + itemName)) as Texture;
 			plate.MakePixelPerfect ();
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Plate";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Plates" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Plates" + "/" + itemName);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -479,12 +479,12 @@ public class AddOnsPanel : BasePanel {
 	/// <summary>
 	/// /////////////Cream Functions////////////////////////
 	/// </summary>
-	/// <param name="ItemNAme">Item NA me.</param>
-	public void CreamItemsClick(string ItemNAme)
+	/// <param name="itemName">The item's name, or "bin".</param>
+	public void CreamItemsClick(string itemName)
 	{
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.creamDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.creamDictionary[itemName];
 		}
 		this.PanningObjects.SetActive(false);
 		for(int i=0;i<popUps.Length;i++)
@@ -492,35 +492,35 @@ public class AddOnsPanel : BasePanel {
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			// Binning clears the cream name, so later screens see no cream chosen.
 			GameManager.Instance.creamName=null;
 			cream.mainTexture= null;
-		} else if (GameManager.Instance.creamDictionary[ItemNAme].isLocked == false) {
+		} else if (GameManager.Instance.creamDictionary[itemName].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
 
 			// Cream textures differ in height, so each cream index has its own offset. Creams 0, 2
 			// and 4 share one position, 1 and 5 share another, and 3 has its own. Any other name
 			// keeps the previous position.
-			if (ItemNAme == "0" || ItemNAme == "2" || ItemNAme == "4") {
+			if (itemName == "0" || itemName == "2" || itemName == "4") {
 				cream.transform.localPosition = positionCream024;
 			}
-			if (ItemNAme == "1" || ItemNAme == "5") {
+			if (itemName == "1" || itemName == "5") {
 				cream.transform.localPosition = positionCream15;
-			} else if (ItemNAme == "3") {
+			} else if (itemName == "3") {
 			
 				cream.transform.localPosition = positionCream3;
 			}
-			GameManager.Instance.creamName = ItemNAme;
-			cream.mainTexture = Resources.Load (("Cream" + "/" + ItemNAme)) as Texture;
+			GameManager.Instance.creamName = itemName;
+			cream.mainTexture = Resources.Load (("Cream" + "/" + itemName)) as Texture;
 			cream.MakePixelPerfect ();
 		} else {
 			
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Cream";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Cream" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Cream" + "/" + itemName);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -533,21 +533,21 @@ public class AddOnsPanel : BasePanel {
 	/// <summary>
 	/// /////////////Sprinkle Functions////////////////////////
 	/// </summary>
-	/// <param name="ItemNAme">Item NA me.</param>
-	public void SprinklesItemsClick(string ItemNAme)
+	/// <param name="itemName">The item's name, or "bin".</param>
+	public void SprinklesItemsClick(string itemName)
 	{
 
 
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.sprinkleDictionary[ItemNAme];
+			itemsToUnlock = GameManager.Instance.sprinkleDictionary[itemName];
 		}
 		for(int i=0;i<popUps.Length;i++)
 		{
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			// Like the other bins, this removes every sprinkle in the container.
@@ -560,7 +560,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (GameManager.Instance.sprinkleDictionary[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.sprinkleDictionary[itemName].isLocked == false) {
 			this.PanningObjects.SetActive(true);
 			SoundManager.Instance.PlayButton2ClickSound ();
 			if (sprinkleContainerParent.transform.childCount < 10) {
@@ -568,7 +568,7 @@ public class AddOnsPanel : BasePanel {
 				sprinkleCreated = NGUITools.AddChild (sprinkleContainerParent.gameObject, candy);
 
 				sprinkleCreated.SetActive (true);
-				sprinkleCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Sprinkles" + "/" + ItemNAme)) as Texture;
+				sprinkleCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Sprinkles" + "/" + itemName)) as Texture;
 				sprinkleCreated.GetComponent<UITexture> ().MakePixelPerfect ();
 				sprinkleCreated.GetComponent<UITexture> ().depth = depthControler + 1;
 				depthControler = sprinkleCreated.GetComponent<UITexture> ().depth;
@@ -587,7 +587,7 @@ public class AddOnsPanel : BasePanel {
 			
 
 
-				sprinkleContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Sprinkles" + "/" + ItemNAme)) as Texture;
+				sprinkleContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Sprinkles" + "/" + itemName)) as Texture;
 				sprinkleContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().MakePixelPerfect ();
 
 				GameManager.Instance.currentlyClickedGem = sprinkleContainerParent.transform.GetChild (9).gameObject;
@@ -600,7 +600,7 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Sprinkle";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Sprinkles" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Sprinkles" + "/" + itemName);
 
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
@@ -614,12 +614,12 @@ public class AddOnsPanel : BasePanel {
 	/// <summary>
 	/// /////////////Chocolate Functions////////////////////////
 	/// </summary>
-	/// <param name="ItemNAme">Item NA me.</param>
-	public void ChocolateItemsClick(string ItemNAme)
+	/// <param name="itemName">The item's name, or "bin".</param>
+	public void ChocolateItemsClick(string itemName)
 	{
-		if(ItemNAme!="bin")
+		if(itemName!="bin")
 		{
-			itemsToUnlock = GameManager.Instance.chocolatesDictionary2[ItemNAme];
+			itemsToUnlock = GameManager.Instance.chocolatesDictionary2[itemName];
 		}
 		
 		for(int i=0;i<popUps.Length;i++)
@@ -627,7 +627,7 @@ public class AddOnsPanel : BasePanel {
 			popUps[i].SetActive(false);
 		}
 		popUpBg.SetActive(false);
-		if(ItemNAme=="bin")
+		if(itemName=="bin")
 		{
 			SoundManager.Instance.PlayTrashSound ();
 			for(int i=0;i<chocolateContainerParent.transform.childCount;i++)
@@ -640,7 +640,7 @@ public class AddOnsPanel : BasePanel {
 			preview.mainTexture = null;
 			this.PanningObjects.SetActive(false);
 		}
-		else if (GameManager.Instance.chocolatesDictionary2[ItemNAme].isLocked == false) {
+		else if (GameManager.Instance.chocolatesDictionary2[itemName].isLocked == false) {
 			SoundManager.Instance.PlayButton2ClickSound ();
 			this.PanningObjects.SetActive(true);
 			if (chocolateContainerParent.transform.childCount < 10) {
@@ -648,7 +648,7 @@ public class AddOnsPanel : BasePanel {
 				chocolateCreated = NGUITools.AddChild (chocolateContainerParent.gameObject, candy);
 
 				chocolateCreated.SetActive (true);
-				chocolateCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Chocolate" + "/" + ItemNAme)) as Texture;
+				chocolateCreated.GetComponent<UITexture> ().mainTexture = Resources.Load (("Chocolate" + "/" + itemName)) as Texture;
 				chocolateCreated.GetComponent<UITexture> ().MakePixelPerfect ();
 				chocolateCreated.GetComponent<UITexture> ().depth = depthControler + 1;
 				depthControler = chocolateCreated.GetComponent<UITexture> ().depth;
@@ -666,7 +666,7 @@ public class AddOnsPanel : BasePanel {
 			
 
 
-				chocolateContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Chocolate" + "/" + ItemNAme)) as Texture;
+				chocolateContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().mainTexture = Resources.Load (("Chocolate" + "/" + itemName)) as Texture;
 				chocolateContainerParent.transform.GetChild (9).gameObject.GetComponent<UITexture> ().MakePixelPerfect ();
 
 				GameManager.Instance.currentlyClickedGem = chocolateContainerParent.transform.GetChild (9).gameObject;
@@ -682,7 +682,7 @@ public class AddOnsPanel : BasePanel {
 		} else {
 			InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Chocolate";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Chocolate" + "/" + ItemNAme);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture> ("Chocolate" + "/" + itemName);
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopup);
 		}
 		

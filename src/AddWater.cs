@@ -10,7 +10,7 @@ public class AddWater : MonoBehaviour
 	
 	public GameObject gesture;	
 	bool pressed;
-	bool saltDone;
+	bool waterDone;
 	public GameObject particle;
 	public UI2DSprite water;
 	public Sprite waterLastLayer;
@@ -20,14 +20,14 @@ public class AddWater : MonoBehaviour
 	
 	void Start ()
 	{
-		saltDone = false;
+		waterDone = false;
 		Invoke("ActiveToolController",1);
 	}
 	void OnPress(bool isPressed)
 	{
 		if(isPressed)
 		{
-			if(!saltDone)
+			if(!waterDone)
 			{
 				gesture.SetActive(false);
 			}
@@ -36,7 +36,7 @@ public class AddWater : MonoBehaviour
 		
 		else
 		{
-			if(!saltDone)
+			if(!waterDone)
 			{
 				gesture.SetActive(true);
 			}
@@ -49,9 +49,8 @@ public class AddWater : MonoBehaviour
 		if(other.gameObject.tag == "DoughMakingBowl")
 		{
 			gesture.SetActive(false);
-			// This flag marks the water step as done even though it is named for salt. It keeps
-			// OnPress from showing the gesture again.
-			saltDone = true;
+			// Marks the water step as done, so OnPress no longer shows the gesture again.
+			waterDone = true;
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			gameObject.GetComponent<UIDragObject>().enabled = false;
 			gameObject.GetComponent<ToolController3>().enabled = false;

@@ -9,12 +9,12 @@ public class AddYeast : MonoBehaviour
 	
 	public GameObject gesture;	
 	bool pressed;
-	bool flourDone;
+	bool yeastDone;
 	public GameObject particle;
 	
 	void Start ()
 	{
-		flourDone = false;
+		yeastDone = false;
 		Invoke("ActiveToolController",1);
 	}
 	
@@ -22,7 +22,7 @@ public class AddYeast : MonoBehaviour
 	{
 		if(isPressed)
 		{
-			if(!flourDone)
+			if(!yeastDone)
 			{
 				gesture.SetActive(false);
 			}
@@ -31,7 +31,7 @@ public class AddYeast : MonoBehaviour
 		
 		else
 		{
-			if(!flourDone)
+			if(!yeastDone)
 			{
 				gesture.SetActive(true);
 			}
@@ -44,7 +44,7 @@ public class AddYeast : MonoBehaviour
 		if(other.gameObject.tag == "DoughMakingBowl")
 		{
 			gesture.SetActive(false);
-			flourDone = true;
+			yeastDone = true;
 			// Disabling the collider and drag here keeps the player from starting the pour twice
 			// or moving the item mid-tween.
 			gameObject.GetComponent<BoxCollider>().enabled = false;

@@ -6,14 +6,14 @@ public class AddingEggs : MonoBehaviour
 	public Texture brokenEgg;
 	public GameObject childEgg;	
 	
-	bool guestureCheck;
-	bool guestureCheck1;
+	bool gestureShown;
+	bool wasPressed;
 	
 	public GameObject guesture;
 	void Start () 
 	{
-		guestureCheck = false;
-		guestureCheck1 = false;
+		gestureShown = false;
+		wasPressed = false;
 	}
 	
 	/// <summary>
@@ -21,10 +21,10 @@ public class AddingEggs : MonoBehaviour
 	/// </summary>
 	public void BowlTweenFinished()
 	{
-		if(!guestureCheck && !guestureCheck1)
+		if(!gestureShown && !wasPressed)
 		{
 			guesture.SetActive(true);
-			guestureCheck = true;
+			gestureShown = true;
 		}
 	}
 	
@@ -33,7 +33,7 @@ public class AddingEggs : MonoBehaviour
 		if(isPressed==true)
 		{
 			// Once pressed, the gesture never comes back, even after release.
-			guestureCheck1 = true;
+			wasPressed = true;
 			guesture.SetActive(false);
 		}
 		else

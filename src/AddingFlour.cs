@@ -4,25 +4,25 @@ public class AddingFlour : MonoBehaviour
 {	
 	public GameObject flourInBowl;
 	public GameObject guesture;
-	bool guestureCheck;
-	bool guestureCheck1;
+	bool gestureShown;
+	bool wasPressed;
 	public ParticleEmitter particle;
 	public GameObject flour;
 	void Start () 
 	{
-		guestureCheck = false;
+		gestureShown = false;
 		// Emission starts off and only begins once the bowl is over the mixing bowl.
 		particle.emit = false;
-		guestureCheck1 = false;
+		wasPressed = false;
 		
 	}
 	
 	public void BowlTweenFinished()
 	{
-		if(!guestureCheck && !guestureCheck1)
+		if(!gestureShown && !wasPressed)
 		{
 			guesture.SetActive(true);
-			guestureCheck = true;
+			gestureShown = true;
 		}
 	}
 		
@@ -30,7 +30,7 @@ public class AddingFlour : MonoBehaviour
 	{
 		if(isPressed==true)
 		{
-			guestureCheck1 = true;
+			wasPressed = true;
 			guesture.SetActive(false);
 		}
 		else

@@ -14,8 +14,8 @@ public class AddingOil : MonoBehaviour {
 	bool isOilSplashDone;
 
 	bool oilParticleCheck;
-	bool guestureCheck ;
-	bool guestureCheck1;
+	bool gestureShown ;
+	bool wasPressed;
 	public GameObject guesture;
 	
 	void Start () {
@@ -23,18 +23,18 @@ public class AddingOil : MonoBehaviour {
 		pressed = false;
 		isOilSplashDone = false;
 		oilParticleCheck = false;
-		guestureCheck = false; 
-		guestureCheck1 = false;
+		gestureShown = false; 
+		wasPressed = false;
 	}
 	
 	public void BowlTweenFinished()
 	{
 		// The hint gesture appears only once, and never after the player has already pressed the
 		// bottle.
-		if(!guestureCheck && !guestureCheck1)
+		if(!gestureShown && !wasPressed)
 		{
 			guesture.SetActive(true);
-			guestureCheck = true; 
+			gestureShown = true; 
 		}
 	}
 	
@@ -46,7 +46,7 @@ public class AddingOil : MonoBehaviour {
 			if(pressed == false)
 			{
 				SoundManager.Instance.PlayButtonPlopSound();
-				guestureCheck1 = true;
+				wasPressed = true;
 				guesture.SetActive(false);
 				bottleCap.gameObject.GetComponent<TweenPosition>().PlayForward();
 				pressed = true;

@@ -6,27 +6,27 @@ using UnityEngine;
 public class AddingSugar : MonoBehaviour {
 	
 	public GameObject sugarInBowl;
-	bool guestureCheck ;
+	bool gestureShown ;
 	
 	public GameObject guesture;
 	
 	public ParticleEmitter particle;
-	bool guestureCheck1;
+	bool wasPressed;
 	
 	void Start () {
-		guestureCheck = false;
+		gestureShown = false;
 		// Emission stays off until the jar reaches the bowl.
 		particle.emit = false;
-		guestureCheck1 = false;
+		wasPressed = false;
 	}
 	
 	public void BowlTweenFinished()
 	{
 		// The hint shows once, and never after a press.
-		if(!guestureCheck && !guestureCheck1)
+		if(!gestureShown && !wasPressed)
 		{
 			guesture.SetActive(true);
-			guestureCheck = true; 
+			gestureShown = true; 
 		}
 	}
 	
@@ -34,7 +34,7 @@ public class AddingSugar : MonoBehaviour {
 	{
 		if (isPressed) 
 		{
-			guestureCheck1 = true;
+			wasPressed = true;
 			guesture.SetActive(false);
 		}	
 		else 

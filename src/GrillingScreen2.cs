@@ -138,9 +138,9 @@ public class GrillingScreen2 : BasePanel {
         progressBar.gameObject.GetComponent<UIProgressBar>().value = 0;
         SoundManager.Instance.PlaycookingSound();
 
-        InvokeRepeating("FillProgressBar1", 0.001f, 0.02f);
+        InvokeRepeating("FillProgressBarSecondTime", 0.001f, 0.02f);
     }
-    void FillProgressBar1()
+    void FillProgressBarSecondTime()
     {
         progressBar.gameObject.GetComponent<UIProgressBar>().value += 0.005f;
         if (progressBar.gameObject.GetComponent<UIProgressBar>().value > 0.999f)

@@ -21,8 +21,8 @@ public class SelectionScreenPanel : BasePanel
 	//method to initialize fruit array items so that items can be unlocked
 	public void InitializeFruitsArray ()
 	{
-		//initialize the a variable
-		int a = 0;
+		//initialize the grid index
+		int i = 0;
 		// Relies on the dictionary key order matching the order of fruitsInGrids; the counter
 		// pairs them by position.
 		foreach (string s in GameManager.Instance.fruitsDictionary.Keys) 
@@ -31,9 +31,9 @@ public class SelectionScreenPanel : BasePanel
 			if(!GameManager.Instance.fruitsDictionary[s].isLocked)
 			{
 				//turn off the lock icon for that item
-				fruitsInGrids[a].transform.GetChild (1).gameObject.SetActive(false);
+				fruitsInGrids[i].transform.GetChild (1).gameObject.SetActive(false);
 			}
-			a++;
+			i++;
 		}
 	}
 
