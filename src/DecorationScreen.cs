@@ -58,7 +58,6 @@ public class DecorationScreen : BasePanel {
 		// setup runs.
 		juiceTexture.color = fruitColors[GameManager.Instance.fruitNumber];			// sets the attained juice colour onto the scene
 		
-		//---------------------UCHANGED VARIABLES------------------------//
 
 
 
@@ -69,7 +68,6 @@ public class DecorationScreen : BasePanel {
 		powderUsed = false;
 
 
-		//---------------------UCHANGED VARIABLES------------------------//
 
 
 		//---------- Scroll view checks
@@ -196,7 +194,6 @@ public class DecorationScreen : BasePanel {
 			i++;
 		}
 	}
-	//--------UCHANGED METHODS-------//	
 
 
 	public void OnClickTableItem(GameObject itemName)
